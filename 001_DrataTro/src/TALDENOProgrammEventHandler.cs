@@ -1,0 +1,7 @@
+namespace DrataTro
+{
+    /// <summary>
+    /// Signature for subscribers to program events; receives the event object.
+    /// </summary>
+    public delegate void TALDENOProgrammEventHandler(TALDENOProgrammEvent e);
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DrataTro
+{
+    /// <summary>
+    /// showForUser decides whether the error is shown to the user as well as logged.
+    /// </summary>
+    public delegate void WriteToWTBErrolog(string msg, Exception ex, bool showForUser);
+}
