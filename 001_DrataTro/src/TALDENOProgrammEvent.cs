@@ -1,7 +1,5 @@
 using EvvaTor;
-using DrataTro.Auswertung;
 using DrataTro.Properties;
-using DrataTro.WB;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Windows.Forms;

@@ -91,4 +91,14 @@ namespace DrataTro
                 return result * -1;
         }
     }
+    /// <summary>
+    /// sortiert Bilder nach der Bildnummer
+    /// </summary>
+    internal class WTBBildnummerComparer : IComparer<WTBBild>
+    {
+        public int Compare(WTBBild b1, WTBBild b2)
+        {
+            return string.Compare(b1.Bildnummer, b2.Bildnummer, StringComparison.Ordinal);
+        }
+    }
 }

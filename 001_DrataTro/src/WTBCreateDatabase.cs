@@ -18,7 +18,7 @@ namespace DrataTro
     /// </summary>
     public class WTBCreateDatabase
     {
-        WTBSQLite sqlite;
+        EvvaTor.BSWSQLite sqlite;
         /// <summary>
         /// Anlegen des Datensatzes
         /// </summary>
@@ -34,7 +34,7 @@ namespace DrataTro
                 // empty.
                 File.Create(filestring).Close();
                 String connString = "Data Source=" + filestring + ";New=FALSE;UTF8Encoding=True;Version=3";
-                sqlite = new WTBSQLite(filestring, connString);
+                sqlite = new EvvaTor.BSWSQLite(filestring, connString);
                 cmdstring = "CREATE TABLE WETTBEWERB (WTB_ID varchar (32),WTB_TITEL varchar(64),WTB_KTITEL varchar(32),WTB_EDATUM varchar (10),WTB_JDATUM1 varchar(10),WTB_JDATUM2 varchar(10),WTB_ADATUM varchar(10))";
                 sqlite.executeCommand(cmdstring);
 

@@ -136,7 +136,7 @@ namespace DrataTro
         /// <summary>
         /// SQlite Datenbankobjekt für Bildinformationen
         /// </summary>
-        private WTBSQLite sqlite;
+        private EvvaTor.BSWSQLite sqlite;
 
         /// <summary>
         /// TALDENO-Autoren-Daten des Wettbewerbs
@@ -316,7 +316,7 @@ namespace DrataTro
         /// <summary>
         /// Zugriff auf die SQLite-Datenbankverbindung für Bilder
         /// </summary>
-        public WTBSQLite Sqlite { get { return this.sqlite; } }
+        public EvvaTor.BSWSQLite Sqlite { get { return this.sqlite; } }
 
         /// <summary>
         /// Lokale TALDENO-Daten des Wettbewerbs
@@ -466,7 +466,7 @@ namespace DrataTro
                 if (this.sqlite == null)
                 {
                     string dbfile = this.pfad + "\\Bilder.db";
-                    this.sqlite = new WTBSQLite(dbfile);
+                    this.sqlite = new EvvaTor.BSWSQLite(dbfile);
                 }
             }
             catch (Exception e)
@@ -676,10 +676,10 @@ namespace DrataTro
 
         public void writeDBInfo()
         {
-            WTBSQLite sq = null;
+            EvvaTor.BSWSQLite sq = null;
             try
             {
-                sq = new WTBSQLite(this.Pfad + "\\" + "Bilder.db");
+                sq = new EvvaTor.BSWSQLite(this.Pfad + "\\" + "Bilder.db");
             }
             catch(Exception e)
             {

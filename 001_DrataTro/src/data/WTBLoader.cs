@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using EvvaTor;
 using DrataTro.forms;
-using DrataTro.exppublish;
 
 
 namespace DrataTro.data
@@ -50,7 +49,7 @@ namespace DrataTro.data
 		/// <returns>the loaded Wettbewerb</returns>
 		public Wettbewerb wtbAuto(string wtbfile, string vorschlagdir)
 		{
-			// Only a Completed competition is returned. NotInstalled offers to create it, WrongID
+			// Only an Installed competition is returned. NotInstalled offers to create it, WrongID
 			// warns and throws, and any other status throws.
 			WTBXml xml;
 			Wettbewerb wtb;
@@ -61,7 +60,7 @@ namespace DrataTro.data
 				xml               = new WTBXml();
 				wtb               = xml.readDefinition(wtbfile);
 
-				if (wtb.getStatus()==Wettbewerb.WtbStatus.Completed)
+				if (wtb.getStatus()==Wettbewerb.WtbStatus.Installed)
 				{
 					return(wtb);
 				} // fertig
@@ -254,7 +253,7 @@ namespace DrataTro.data
 				wtb.createLocalTALDENO();
 
 
-				if(wtb.getStatus()==Wettbewerb.WtbStatus.Completed)
+				if(wtb.getStatus()==Wettbewerb.WtbStatus.Installed)
 				{
 					return(wtb);
 				} // fertig
@@ -505,10 +504,10 @@ namespace DrataTro.data
 						                          " enthält keine Ausschreibungsdatei."));
 				}
 				string wtbfile                = files[0];
-				// Only the bilder.db lookup decides below; the autoren.db result is overwritten
+				// Only the Bilder.db lookup decides below; the autoren.db result is overwritten
 				// unused.
 				files                         = System.IO.Directory.GetFiles(pathname,"autoren.db");
-				files                         = System.IO.Directory.GetFiles(pathname,"bilder.db");
+				files                         = System.IO.Directory.GetFiles(pathname,"Bilder.db");
 				if (files.Length == 0)
 				{
 					throw (new WTBLoadException("Der Ordner " +
@@ -572,7 +571,7 @@ namespace DrataTro.data
 				{
 					xml = new WTBXml();
 					wtb      = xml.readDefinition(wtbFile);
-					if (wtb.getStatus()==Wettbewerb.WtbStatus.Completed)
+					if (wtb.getStatus()==Wettbewerb.WtbStatus.Installed)
 					{
 						return(wtb);
 					}

@@ -1,5 +1,4 @@
 using EvvaTor;
-using DrataTro.DataSet;
 using DrataTro.forms.sub;
 using DrataTro.Properties;
 using System;
