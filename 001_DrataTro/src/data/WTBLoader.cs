@@ -218,6 +218,8 @@ namespace DrataTro.data
 					if(cm == Copymode.neu)
 					{
 						destdi.Create();
+						// Mono keeps the state read before Create; without Refresh setting the attributes fails.
+						destdi.Refresh();
 						destdi.Attributes = System.IO.FileAttributes.Directory;
 					}
 					else 
