@@ -620,7 +620,7 @@ namespace EvvaTor
                     + "AUT_CHANGE_DATE,AUT_GEBURTSDATUM,AUT_DEL_DATE)"
                     + " values (" + autor.ID.ToString() + "," + autor.GruppenID.ToString() + ",'" + autor.Nummer.ToString() + "',"
                     + "'" + sqlString(autor.Anrede) + "','" + sqlString(autor.Titel) + "','" + sqlString(autor.Vorname) + "','" + sqlString(autor.Name1) + "','" + sqlString(autor.Name2) + "',"
-                    + "'" + sqlString(autor.Strasse) + "','" + sqlString(autor.LandID) + "','" + sqlString(autor.Plz) + "','" + sqlString(autor.Ort) + "','" + sqlString(autor.Ort2) + "',"
+                    + "'" + sqlString(autor.Strasse) + "','" + sqlString(autor.Landcode) + "','" + sqlString(autor.Plz) + "','" + sqlString(autor.Ort) + "','" + sqlString(autor.Ort2) + "',"
                     + "'" + sqlString(autor.Tel) + "','" + sqlString(autor.Fax) + "','" + sqlString(autor.Mobil) + "','" + sqlString(autor.Email) + "',"
                     + "'" + sqlString(autor.ChangeDateAsString) + "','" + sqlString(autor.GeburtstagAsDBString) + "','')";
                 sqlite.executeCommand(sqlCmd);
@@ -872,10 +872,10 @@ namespace EvvaTor
                     string geburtstag;
                     // Birth date and change date pass through checkdbdate. A value that fails the
                     // check is stored as an empty string.
-                    geburtstag = checkdbdate(dr.ItemArray[17].ToString());
+                    geburtstag = checkdbdate(dr.ItemArray[18].ToString());
 
                     string changedate;
-                    changedate = checkdbdate(dr.ItemArray[18].ToString());
+                    changedate = checkdbdate(dr.ItemArray[17].ToString());
 
                     // Positional insert: the order must match all 20 columns of AUTOREN. The
                     // delete date is written as '0', while saveAutor and updateAutor write ''.

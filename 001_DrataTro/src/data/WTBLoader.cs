@@ -218,6 +218,7 @@ namespace DrataTro.data
 					if(cm == Copymode.neu)
 					{
 						destdi.Create();
+						destdi.Refresh(); // Mono: Exists von oben ist zwischengespeichert
 						destdi.Attributes = System.IO.FileAttributes.Directory;
 					}
 					else 
