@@ -127,6 +127,7 @@ namespace DrataTro
                 outBuf.Flush();
 
                 // Clears read-only and other attributes that may come along from the source.
+                destfile.Refresh(); // Mono hält sonst das Exists von oben fest, und Attributes wirft FileNotFound
                 destfile.Attributes = FileAttributes.Normal;
                 if (sourcefile.Length != destfile.Length)
                 {

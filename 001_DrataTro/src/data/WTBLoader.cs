@@ -218,6 +218,7 @@ namespace DrataTro.data
 					if(cm == Copymode.neu)
 					{
 						destdi.Create();
+						destdi.Refresh(); // Mono hält sonst das Exists von oben fest, und Attributes wirft FileNotFound
 						destdi.Attributes = System.IO.FileAttributes.Directory;
 					}
 					else 

@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DrataTro.data;
+using DrataTro.forms;
+using EvvaTor;
+using Xunit;
+
+namespace DrataTro.Tests
+{
+    /// <summary>
+    /// Export über WTBExportBar (wie WTBIO ihn aufruft) und Rückweg wie beim Import in
+    /// BildeingabeForm: decompressZip, loadWtbFromPath, readLocalTALDENO.
+    /// </summary>
+    public class ExportTests
+    {
+        private static string TempExport
+        {
+            get { return Path.GetTempPath() + "bswexport"; }
+        }
+
+        [Fact]
+        public void Export_zweier_Autoren_enthaelt_genau_deren_Einsendungen_Bilder_und_Autoren()
+        {
+            string ordner = TestUmgebung.NeuerOrdner();
+            TALDENOData taldeno = TestUmgebung.RegisterMitDreiAutoren(ordner);
+            Assert.Equal(new long[] { 101, 102, 103 }, taldeno.Autoren.Keys.ToArray());
+            Wettbewerb wtb = TestUmgebung.WettbewerbAnlegen(ordner);
+            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 101, 1, "11", "Abendrot", true);
+            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 101, 2, "21", "Brücke", true);
+            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 102, 1, "11", "Wald", true);
+            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 103, 1, "12", "Möwe", true);
+            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 103, 2, "22", "Ohne Datei", false);
+            DataTable quelle = wtb.getAlleBilder();
+            Assert.Equal(5, quelle.Rows.Count);
+            Assert.Equal(4, Directory.GetFiles(wtb.Bildpfad).Length);
+
+            // ein alter Exportordner darf nichts in den neuen Export tragen
+            Directory.CreateDirectory(TempExport + "/Bilder");
+            File.WriteAllText(TempExport + "/Bilder/alt.jpg", "alt");
+
+            string exportfile = Path.Combine(ordner, "Test2025.wtz");
+            DialogResult dr;
+            using (WTBExportBar wtbex = new WTBExportBar(exportfile, taldeno, wtb, new List<long> { 101, 103 }))
+            {
+                dr = wtbex.ShowDialog();
+            }
+            Assert.Equal(DialogResult.OK, dr);
+            Assert.True(File.Exists(exportfile));
+            Assert.False(Directory.Exists(TempExport));
+
+            string ziel = TestUmgebung.NeuerOrdner() + Path.DirectorySeparatorChar;
+            TALDENODateiFunction.decompressZip(exportfile, ziel, delegate (string msg) { });
+            Wettbewerb importwtb = new WTBLoader().loadWtbFromPath(ziel + "bswexport");
+            Assert.True(importwtb.readLocalTALDENO());
+
+            Assert.Equal(wtb.ID, importwtb.ID);
+            Assert.Equal("WTB-TEST-2025", importwtb.WtbID);
+            Assert.Equal(wtb.Titel, importwtb.Titel);
+
+            // Einsendungen: genau die der Autoren 101 und 103, mit denselben IDs und Werten
+            DataTable export = importwtb.getAlleBilder();
+            List<DataRow> erwartet = quelle.Rows.Cast<DataRow>()
+                .Where(r => (long)r["AUT_ID"] != 102).ToList();
+            Assert.Equal(4, erwartet.Count);
+            Assert.Equal(erwartet.Count, export.Rows.Count);
+            string[] spalten = { "BILD_ID", "BILD_LFNR", "BILD_NUMMER", "AUT_ID", "BILD_THEMA_ID", "BILD_KAT_ID",
+                                 "BILD_GRUPPE_ID", "BILD_TITEL", "BILD_DATEI", "BILD_JUGEND" };
+            for (int i = 0; i < erwartet.Count; i++)
+            {
+                foreach (string spalte in spalten)
+                {
+                    Assert.Equal(erwartet[i][spalte].ToString(), export.Rows[i][spalte].ToString());
+                }
+            }
+            Assert.Equal(new long[] { 101, 103 },
+                importwtb.getBeteiligteAutorenIDs("order by AUT_ID").Rows.Cast<DataRow>().Select(r => (long)r[0]).ToArray());
+
+            // Bilder: genau die benannten Dateien, mit gleichem Inhalt
+            List<string> dateien = erwartet.Select(r => r["BILD_DATEI"].ToString()).Where(d => d.Length > 0).ToList();
+            Assert.Equal(3, dateien.Count);
+            Assert.Equal(dateien.OrderBy(d => d),
+                Directory.GetFiles(importwtb.Bildpfad).Select(f => Path.GetFileName(f)).OrderBy(d => d));
+            foreach (string datei in dateien)
+            {
+                Assert.Equal(File.ReadAllBytes(wtb.Bildpfad + "\\" + datei),
+                             File.ReadAllBytes(importwtb.Bildpfad + "\\" + datei));
+            }
+
+            // lokales Register: genau die beiden Autoren mit Gruppe, Bezirk und Land
+            TALDENOData lokal = importwtb.LocalTALDENO;
+            Assert.Equal(new long[] { 101, 103 }, lokal.Autoren.Keys.ToArray());
+            Assert.Equal("Albers", lokal.getAutorByID(101).Name1);
+            Assert.Equal("DE0507012", lokal.getAutorByID(101).TALDENONummer);
+            Assert.Equal("Conrad", lokal.getAutorByID(103).Name1);
+            Assert.Equal("DE0508001", lokal.getAutorByID(103).TALDENONummer);
+            Assert.Equal(new long[] { 70, 80 }, lokal.Gruppen.Keys.ToArray());
+            Assert.Equal(new long[] { 50 }, lokal.Bezirke.Keys.ToArray());
+            Assert.Equal(new string[] { "DE" }, lokal.Laender.Keys.ToArray());
+
+            // der Wettbewerb selbst bleibt unverändert
+            Assert.Equal(5, wtb.getAlleBilder().Rows.Count);
+            Assert.Equal(4, Directory.GetFiles(wtb.Bildpfad).Length);
+            importwtb.closeBilderDB();
+            importwtb.closeLocalBSWDB();
+        }
+
+        [Fact]
+        public void Export_mit_fehlender_Bilddatei_meldet_Fehler_und_raeumt_auf()
+        {
+            string ordner = TestUmgebung.NeuerOrdner();
+            TALDENOData taldeno = TestUmgebung.RegisterMitDreiAutoren(ordner);
+            Wettbewerb wtb = TestUmgebung.WettbewerbAnlegen(ordner);
+            WTBBild bild = TestUmgebung.EinsendungAnlegen(wtb, taldeno, 101, 1, "11", "Abendrot", true);
+            File.Delete(bild.FullDateiname);
+            string log = Path.Combine(ordner, "Fehler.log");
+            DrataTro.Properties.Settings.Default.ERRORLOG = log;
+
+            // schließt die Fehlermeldung (ERR zeigt sie als MessageBox "Programmfehler")
+            List<string> meldungen = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.Text == "Programmfehler")
+                    {
+                        meldungen.Add(f.Text);
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+
+            string exportfile = Path.Combine(ordner, "Test2025.wtz");
+            DialogResult dr;
+            using (WTBExportBar wtbex = new WTBExportBar(exportfile, taldeno, wtb, new List<long> { 101 }))
+            {
+                dr = wtbex.ShowDialog();
+            }
+            timer.Stop();
+            timer.Dispose();
+
+            Assert.Equal(DialogResult.Abort, dr);
+            Assert.Single(meldungen);
+            Assert.Contains("nicht vorhanden", File.ReadAllText(log));
+            Assert.False(File.Exists(exportfile));
+            Assert.False(Directory.Exists(TempExport));
+        }
+    }
+}
