@@ -120,6 +120,7 @@ namespace DrataTro
 			this.btnExport.TabIndex = 5;
 			this.btnExport.Text = "Einsendungen exportieren ...";
 			this.btnExport.UseVisualStyleBackColor = false;
+			this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
 			// 
 			// btnImport
 			// 

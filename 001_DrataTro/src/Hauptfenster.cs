@@ -128,6 +128,18 @@ namespace DrataTro
 			loadWtb(delegate { return new WTBLoader().wtbSelect("Ordner des Wettbewerbs wählen"); });
 		}
 
+		private void btnExport_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				new forms.WTBIO(taldeno, wtb, forms.WTBIO.IODirection.export).ShowDialog();
+			}
+			catch (Exception ex)
+			{
+				ERR.Invoke("Fehler beim Export der Einsendungen", ex, true);
+			}
+		}
+
 		private void btnImport_Click(object sender, EventArgs e)
 		{
 			try
