@@ -53,6 +53,7 @@ namespace DrataTro
 
                 // The attributes are reset so that a read-only source cannot make the copy
                 // undeletable on the next overwrite.
+                dest.Refresh(); // Mono hält sonst das Exists von oben fest, und Attributes wirft FileNotFound
                 dest.Attributes = FileAttributes.Normal;
                 // A length mismatch counts as a failed write; the partial target is deleted before
                 // throwing.
