@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.IO;
+using DrataTro.data;
+using DrataTro.forms;
+using EvvaTor;
+using Xunit;
+
+namespace DrataTro.Tests
+{
+    /// <summary>
+    /// Wettbewerbsinfo und Bildzettel an einem im Temp-Modus angelegten Wettbewerb mit
+    /// einem kleinen Autorenregister.
+    /// </summary>
+    public class FormenTests
+    {
+        private const string Ausschreibung =
+            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
+            "<Wettbewerb><ID>WTB-2025-07</ID><Titel>Landesfotoschau 2025</Titel><KurzTitel>LFS25</KurzTitel>" +
+            "<EDatum>2025-03-15</EDatum><JDatum1>2025-04-05</JDatum1><JDatum2>2025-04-06</JDatum2><ADatum>2025-05-10</ADatum>" +
+            "<Jugend>true</Jugend><JAge>18</JAge><Juroren>3</Juroren><Zaehlmodus>Gruppe</Zaehlmodus>" +
+            "<Thema ID=\"1\" Anzahl=\"4\">Natur</Thema><Thema ID=\"2\" Anzahl=\"6\">Frei</Thema>" +
+            "<Kategorie ID=\"1\" Datei=\"false\">Farbe</Kategorie><Kategorie ID=\"3\" Datei=\"true\">Digital</Kategorie>" +
+            "<Gruppe ID=\"11\">Natur - Farbe</Gruppe><Gruppe ID=\"13\">Natur - Digital</Gruppe><Gruppe ID=\"21\">Frei - Farbe</Gruppe>" +
+            "</Wettbewerb>";
+
+        private Wettbewerb wtb;
+        private TALDENOData taldeno;
+
+        public FormenTests()
+        {
+            string dir = TestUmgebung.NeuerOrdner();
+            string wtbfile = Path.Combine(dir, "LFS25.wtb");
+            File.WriteAllText(wtbfile, Ausschreibung);
+            // Ordner vorher anlegen: wtbCreate setzt nach Create() DirectoryInfo.Attributes,
+            // was unter Mono mit FileNotFoundException scheitert.
+            string ordner = Path.Combine(dir, "LFS25");
+            Directory.CreateDirectory(ordner);
+            wtb = new WTBLoader().wtbCreate(wtbfile, ordner, true);
+
+            // Register: DE, Bezirk 05, Gruppe 07, Autoren 012 und 013
+            string db = Path.Combine(dir, "Autoren.db");
+            taldeno = new TALDENOData(db, true);
+            BSWSQLite sql = new BSWSQLite(db);
+            sql.executeCommand("insert into LAENDER (LND_ID, LND_NAME) values ('DE', 'Deutschland')");
+            sql.executeCommand("insert into BEZIRKE (BEZ_ID, BEZ_LND_ID, BEZ_NR, BEZ_NAME) values (1, 'DE', 5, 'Bezirk Nord')");
+            sql.executeCommand("insert into GRUPPEN (GRP_ID, GRP_BEZ_ID, GRP_NR, GRP_NAME) values (1, 1, 7, 'Fotoclub Hafen')");
+            sql.executeCommand("insert into AUTOREN (AUT_ID, AUT_GRP_ID, AUT_NR, AUT_VNAME, AUT_NAME1, AUT_GEBURTSDATUM) values (1, 1, 12, 'Anna', 'Berger', '19700101')");
+            sql.executeCommand("insert into AUTOREN (AUT_ID, AUT_GRP_ID, AUT_NR, AUT_VNAME, AUT_NAME1, AUT_GEBURTSDATUM) values (2, 1, 13, 'Ben', 'Krause', '19800101')");
+            sql.close();
+            taldeno.readTALDENOData();
+        }
+
+        /// <summary>
+        /// legt einen Eintrag an und speichert ihn über den Wettbewerb
+        /// </summary>
+        private WTBBild speichereBild(long autid, long lfnr, string gruppe, string titel)
+        {
+            WTBBild bild = new WTBBild(lfnr, lfnr, autid, wtb, taldeno, false);
+            bild.BildGruppeID = gruppe;
+            bild.Titel = titel;
+            wtb.saveBild(bild);
+            return bild;
+        }
+
+        [Fact]
+        public void WTBInfo_zeigt_Ausschreibung_und_Anzahl_der_Bilder_und_Autoren()
+        {
+            speichereBild(1, 1, "11", "Morgennebel");
+            speichereBild(1, 2, "21", "Hafenkran");
+            speichereBild(2, 1, "11", "Reiher");
+
+            WTBInfo info = new WTBInfo(wtb);
+
+            Assert.Equal(3, info.AnzahlBilder);
+            Assert.Equal(2, info.AnzahlAutoren);
+            string text = info.Infotext;
+            Assert.Contains("Landesfotoschau 2025", text);
+            Assert.Contains("WTB-2025-07", text);
+            Assert.Contains("15.03.2025", text);
+            Assert.Contains("10.05.2025", text);
+            Assert.Contains("Altersgrenze 18", text);
+            Assert.Contains("je Bildgruppe", text);
+            Assert.Contains("Natur (4)", text);
+            Assert.Contains("Frei (6)", text);
+            Assert.Contains("Digital (mit Bilddatei)", text);
+            Assert.Contains("13  Natur - Digital", text);
+            Assert.Contains("Eingesandte Bilder:  3", text);
+            Assert.Contains("Beteiligte Autoren:  2", text);
+        }
+
+        [Fact]
+        public void Bildzettel_ein_Zettel_je_gespeichertem_Bild_acht_je_Seite()
+        {
+            List<WTBBild> bilder = new List<WTBBild>();
+            for (int i = 1; i <= 9; i++)
+            {
+                bilder.Add(speichereBild(1, i, i % 2 == 0 ? "21" : "11", "Bild " + i));
+            }
+            // eine neue, leere Zeile wie im Grid: bekommt keinen Zettel
+            bilder.Add(new WTBBild(10, 10, 1, wtb, taldeno, false));
+            TALDENOAutor autor = taldeno.getAutorByID(1);
+            TALDENOGruppe gruppe = taldeno.getGruppeByID(autor.GruppenID);
+            TALDENOBezirk bezirk = taldeno.getBezirkByID(gruppe.BezirkID);
+            TALDENOLand land = taldeno.getLandByID(bezirk.LandID);
+
+            using (PrintformBildzettel form = new PrintformBildzettel(bilder, wtb, land, bezirk, gruppe, autor))
+            {
+                PrintDocument doc = form.Druckdokument;
+                int seiten = 0;
+                bool weitere = false;
+                doc.PrintPage += delegate (object s, PrintPageEventArgs e) { seiten++; weitere = e.HasMorePages; };
+                doc.PrintController = new PreviewPrintController();
+                doc.Print();
+
+                Assert.Equal(9, form.AnzahlZettel);
+                Assert.Equal(2, seiten);
+                Assert.False(weitere);
+            }
+            // die Liste des Aufrufers behält ihre Reihenfolge
+            Assert.Equal(10, bilder[9].LfNr);
+        }
+    }
+}
