@@ -73,6 +73,8 @@ namespace DrataTro
                 bildGrid.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(bildGrid_CellMouseDoubleClick);
                 bildGrid.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(bildGrid_RowHeaderMouseClick);
                 bildGrid.RowHeaderMouseDoubleClick +=new DataGridViewCellMouseEventHandler(bildGrid_RowHeaderMouseDoubleClick);
+                bildGrid.CellValidated += new DataGridViewCellEventHandler(bildGrid_CellValidated);
+                bildGrid.DataError += new DataGridViewDataErrorEventHandler(bildGrid_DataError);
                 panelGrid.Controls.Add(bildGrid);
                 bildGrid.Enabled = false;
                 bildpfad = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
