@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using EvvaTor;
+using Xunit;
+
+namespace DrataTro.Tests
+{
+    /// <summary>
+    /// WTBEinsendung so, wie BildeingabeForm sie benutzt: neue Zeile anhängen, Bildgruppe und
+    /// Titel eintragen, Anzahl prüfen, speichern, löschen.
+    /// </summary>
+    public class EinsendungTests
+    {
+        private Wettbewerb wtb;
+        private TALDENOData taldeno;
+        private List<FalscheAnzahlStruct> meldungen = new List<FalscheAnzahlStruct>();
+
+        private WTBEinsendung neueEinsendung(string zaehlmodus)
+        {
+            wtb = TestUmgebung.NeuerTestwettbewerb(zaehlmodus, out taldeno);
+            return leseEinsendung();
+        }
+
+        /// <summary>
+        /// wie BildeingabeForm.readEntries: Einsendung des Autors aus der Bilderdatenbank
+        /// </summary>
+        private WTBEinsendung leseEinsendung()
+        {
+            WTBEinsendung einsendung = new WTBEinsendung(wtb, taldeno, taldeno.getAutorByID(1), delegate(FalscheAnzahlStruct f) { meldungen.Add(f); });
+            einsendung.getBilder(false);
+            return einsendung;
+        }
+
+        /// <summary>
+        /// wie BildeingabeForm.addNewEntry und die Eingabe im Grid
+        /// </summary>
+        private WTBBild eintragen(WTBEinsendung einsendung, string gruppe, string titel)
+        {
+            WTBBild bild = einsendung.newBildrow();
+            einsendung.Bilder.Add(bild);
+            bild.BildGruppeID = gruppe;
+            bild.Titel = titel;
+            return bild;
+        }
+
+        /// <summary>
+        /// wie BildeingabeForm.saveBilder: erst die Anzahl prüfen, dann speichern
+        /// </summary>
+        private void speichern(WTBEinsendung einsendung)
+        {
+            einsendung.checkAnzahl();
+            einsendung.saveBilder();
+        }
+
+        private DataTable zeilen()
+        {
+            return wtb.getBilderByAutor(1);
+        }
+
+        [Fact]
+        public void Speichern_bildet_Bildnummern_und_schreibt_Bilder_db()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            eintragen(einsendung, "11", "Wald");
+            eintragen(einsendung, "21", "Gesicht");
+
+            speichern(einsendung);
+
+            Assert.False(einsendung.FalscheAnzahl);
+            Assert.False(Assert.Single(meldungen).isFalsch);
+            DataTable dt = zeilen();
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal("DE-11-0507012-01", dt.Rows[0]["BILD_NUMMER"].ToString());
+            Assert.Equal("Wald", dt.Rows[0]["BILD_TITEL"].ToString());
+            Assert.Equal("DE-21-0507012-02", dt.Rows[1]["BILD_NUMMER"].ToString());
+            Assert.All(einsendung.Bilder, b => Assert.True(b.isSaved));
+            // der Autor ist in das lokale Register des Wettbewerbs übertragen
+            Assert.True(wtb.LocalTALDENO.Autoren.ContainsKey(1));
+            Assert.Equal(new[] { "Wald", "Gesicht" }, leseEinsendung().Bilder.ConvertAll(b => b.Titel).ToArray());
+        }
+
+        [Fact]
+        public void Zu_viele_Bilder_je_Thema_melden_FalscheAnzahl_und_speichern_nichts()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            eintragen(einsendung, "21", "Eins");
+            eintragen(einsendung, "22", "Zwei");
+
+            FalscheAnzahlException ex = Assert.Throws<FalscheAnzahlException>(() => speichern(einsendung));
+
+            Assert.True(einsendung.FalscheAnzahl);
+            FalscheAnzahlStruct meldung = Assert.Single(meldungen);
+            Assert.True(meldung.isFalsch);
+            Assert.Equal("2", meldung.themaid);
+            Assert.Equal(ex.Message, meldung.msg);
+            Assert.Contains("Mensch", ex.Message);
+            Assert.Equal(0, zeilen().Rows.Count);
+        }
+
+        [Fact]
+        public void Zu_viele_Bilder_je_Bildgruppe_melden_FalscheAnzahl_und_speichern_nichts()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Gruppe");
+            Assert.Equal(6, einsendung.Max);
+            // je Bildgruppe gilt die Anzahl ihres Themas: 21 und 22 je ein Bild sind erlaubt
+            eintragen(einsendung, "21", "Eins");
+            eintragen(einsendung, "22", "Zwei");
+            einsendung.checkAnzahl();
+            Assert.False(einsendung.FalscheAnzahl);
+
+            eintragen(einsendung, "21", "Drei");
+            FalscheAnzahlException ex = Assert.Throws<FalscheAnzahlException>(() => speichern(einsendung));
+
+            Assert.True(einsendung.FalscheAnzahl);
+            Assert.True(meldungen[1].isFalsch);
+            Assert.Equal("2", meldungen[1].themaid);
+            Assert.Contains("21 Mensch - Farbe", ex.Message);
+            Assert.Equal(0, zeilen().Rows.Count);
+        }
+
+        [Fact]
+        public void Eintrag_ohne_Titel_wirft_FalscheBilddaten_und_nur_die_gueltigen_werden_gespeichert()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            eintragen(einsendung, "11", "Wald");
+            eintragen(einsendung, "12", "");
+            Assert.True(einsendung.hasInvalidEntries);
+
+            FalscheBilddatenException ex = Assert.Throws<FalscheBilddatenException>(() => speichern(einsendung));
+
+            Assert.Contains("DE-12-0507012-02", ex.Message);
+            DataRow zeile = Assert.Single(zeilen().Rows.Cast<DataRow>());
+            Assert.Equal("DE-11-0507012-01", zeile["BILD_NUMMER"].ToString());
+        }
+
+        [Fact]
+        public void removeBildEntry_loescht_Zeile_und_Datei_und_nur_mit_ausListe_den_Listeneintrag()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            WTBBild eins = eintragen(einsendung, "11", "Wald");
+            WTBBild zwei = eintragen(einsendung, "12", "Wiese");
+            string dateiEins = bilddatei(eins);
+            string dateiZwei = bilddatei(zwei);
+            speichern(einsendung);
+            Assert.Equal(2, zeilen().Rows.Count);
+
+            // das Grid entfernt die Zeile selbst (UserDeletingRow)
+            einsendung.removeBildEntry(0, false);
+            Assert.Equal(2, einsendung.Bilder.Count);
+            Assert.False(File.Exists(dateiEins));
+            Assert.Equal("DE-12-0507012-02", Assert.Single(zeilen().Rows.Cast<DataRow>())["BILD_NUMMER"].ToString());
+
+            // Löschen-Knopf (btnDel_Click)
+            einsendung.removeBildEntry(1, true);
+            Assert.Same(eins, Assert.Single(einsendung.Bilder));
+            Assert.False(File.Exists(dateiZwei));
+            Assert.Equal(0, zeilen().Rows.Count);
+        }
+
+        [Fact]
+        public void Neue_Zeile_bekommt_die_naechste_LfNr_und_zaehlt_bis_zur_Bildnummer_als_neu()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            Assert.Equal(3, einsendung.Max);
+            eintragen(einsendung, "11", "Wald");
+            eintragen(einsendung, "12", "Wiese");
+            speichern(einsendung);
+            einsendung.removeBildEntry(0, true);
+            Assert.False(einsendung.hasNewEntry);
+
+            WTBBild neu = einsendung.newBildrow();
+            einsendung.Bilder.Add(neu);
+
+            Assert.Equal(3, neu.LfNr);
+            Assert.Equal(2, neu.ShowNr);
+            Assert.True(einsendung.hasNewEntry);
+            neu.BildGruppeID = "21";
+            Assert.Equal("DE-21-0507012-03", neu.Bildnummer);
+            Assert.False(einsendung.hasNewEntry);
+        }
+
+        /// <summary>
+        /// legt die Bilddatei des Eintrags im Bildpfad an, wie BildeingabeForm.loadBild
+        /// </summary>
+        private string bilddatei(WTBBild bild)
+        {
+            string name = bild.Bildnummer + ".jpg";
+            string datei = Path.Combine(wtb.Pfad, "Bilder", name);
+            File.WriteAllBytes(datei, new byte[] { 1, 2, 3 });
+            bild.Datei = name;
+            return datei;
+        }
+    }
+}
