@@ -96,6 +96,7 @@ namespace DrataTro
 			this.btnEingabe.TabIndex = 3;
 			this.btnEingabe.Text = "Einsendungen eingeben";
 			this.btnEingabe.UseVisualStyleBackColor = false;
+			this.btnEingabe.Click += new System.EventHandler(this.btnEingabe_Click);
 			// 
 			// btnListe
 			// 
@@ -108,6 +109,7 @@ namespace DrataTro
 			this.btnListe.TabIndex = 4;
 			this.btnListe.Text = "Einsendeliste";
 			this.btnListe.UseVisualStyleBackColor = false;
+			this.btnListe.Click += new System.EventHandler(this.btnListe_Click);
 			// 
 			// btnExport
 			// 

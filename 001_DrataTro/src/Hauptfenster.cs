@@ -16,6 +16,7 @@ namespace DrataTro
 		private TALDENOData taldeno;
 		private Wettbewerb wtb;
 		private string wtbfile;
+		private BildeingabeForm eingabe;
 		private TALDENOProgrammEventHandler programHandler;
 		private WriteToWTBErrolog ERR = new WriteToWTBErrolog(WTBDelegates.WriteToErrorLog);
 
@@ -102,6 +103,7 @@ namespace DrataTro
 		private void showWtb()
 		{
 			panelMaske.Controls.Clear();
+			eingabe = null;
 			panelMaske.Visible = false;
 			panelStart.Visible = true;
 			labelWtb.Text = wtb == null ? "Kein Wettbewerb geladen" : wtb.Titel;
@@ -126,6 +128,34 @@ namespace DrataTro
 		private void btnOeffnen_Click(object sender, EventArgs e)
 		{
 			loadWtb(delegate { return new WTBLoader().wtbSelect("Ordner des Wettbewerbs wählen"); });
+		}
+
+		private void btnEingabe_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				eingabe = new BildeingabeForm(programHandler, wtb, taldeno);
+				eingabe.Dock = DockStyle.Fill;
+				panelMaske.Controls.Add(eingabe);
+				panelStart.Visible = false;
+				panelMaske.Visible = true;
+			}
+			catch (Exception ex)
+			{
+				ERR.Invoke("Fehler beim Öffnen der Bildeingabe", ex, true);
+			}
+		}
+
+		private void btnListe_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				new forms.EinsendungUebersicht(programHandler, wtb, taldeno).Show();
+			}
+			catch (Exception ex)
+			{
+				ERR.Invoke("Fehler beim Öffnen der Einsendeliste", ex, true);
+			}
 		}
 
 		private void btnExport_Click(object sender, EventArgs e)
@@ -189,6 +219,20 @@ namespace DrataTro
 
 		private void Hauptfenster_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			try
+			{
+				if (eingabe != null && !eingabe.IsDisposed && !eingabe.askForClose())
+				{
+					e.Cancel = true;
+					return;
+				}
+			}
+			catch (Exception ex)
+			{
+				ERR.Invoke("Die Eingaben konnten nicht gespeichert werden", ex, true);
+				e.Cancel = true;
+				return;
+			}
 			Settings.Default.Save();
 		}
 	}
