@@ -938,6 +938,11 @@ namespace DrataTro
         }
         private void bildGrid_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
+            // Mono raises this event also when the grid drops its blank new row on rebinding.
+            if(updating || akEinsendung == null || akEinsendung.NurLesen)
+            {
+                return;
+            }
             akEinsendung.syncLocalTALDENO();
             akEinsendung.checkAnzahl();
             showBildEntries();

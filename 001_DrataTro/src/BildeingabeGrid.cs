@@ -58,7 +58,26 @@ namespace DrataTro
             // Columns must exist before anything is bound, because AutoGenerateColumns is switched
             // off in configGrid and the columns are never rebuilt from the data.
             this.configGrid();
+            this.CellValueChanged += new DataGridViewCellEventHandler(themenCombo_CellValueChanged);
             this.Update();
+        }
+
+        /// <summary>
+        /// Mono schreibt beim Combo der Bildgruppe den angezeigten Text statt der ID in das Bild;
+        /// hier wird daraus wieder die ID der Bildgruppe.
+        /// </summary>
+        private void themenCombo_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (Einsendung == null || e.RowIndex < 0 || e.RowIndex >= Einsendung.Bilder.Count || Columns[e.ColumnIndex] != themenCombo)
+            {
+                return;
+            }
+            WTBBild bild = Einsendung.Bilder[e.RowIndex];
+            WTBGruppe grp = wtb.WtbGruppen.Find(delegate(WTBGruppe g) { return g.WtbGruppennameLang == bild.BildGruppeID; });
+            if (grp != null)
+            {
+                bild.BildGruppeID = grp.ID;
+            }
         }
 
         /// <summary>
