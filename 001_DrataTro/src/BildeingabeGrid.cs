@@ -63,6 +63,20 @@ namespace DrataTro
         }
 
         /// <summary>
+        /// Mono meldet den Klick auf einen Zeilenkopf nicht als RowHeaderMouseClick; er wird hier
+        /// nachgereicht, damit die markierte Zeile gelöscht werden kann.
+        /// </summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+            {
+                OnRowHeaderMouseClick(new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+            }
+        }
+
+        /// <summary>
         /// Mono schreibt beim Combo der Bildgruppe den angezeigten Text statt der ID in das Bild;
         /// hier wird daraus wieder die ID der Bildgruppe.
         /// </summary>
