@@ -19,7 +19,10 @@ namespace DrataTro.Tests
 
         private WTBEinsendung neueEinsendung(string zaehlmodus)
         {
-            wtb = TestUmgebung.NeuerTestwettbewerb(zaehlmodus, out taldeno);
+            // Themen 1 (Anzahl 2) und 2 (Anzahl 1); Autor 012 (ID 1) in DE 0507, also Bildnummern DE-gg-0507012-nn
+            wtb = TestUmgebung.NeuerWettbewerb(zaehlmodus: zaehlmodus, anzahl1: 2, anzahl2: 1);
+            taldeno = new TestUmgebung.Register().Land("DE", "Deutschland").Bezirk(1, "DE", 5, "Bezirk Fünf")
+                .Gruppe(1, 1, 7, "Gruppe Sieben").Autor(1, 1, 12, "Meier", "Anna").Importieren();
             return leseEinsendung();
         }
 

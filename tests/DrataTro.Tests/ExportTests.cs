@@ -21,18 +21,30 @@ namespace DrataTro.Tests
             get { return Path.GetTempPath() + "bswexport"; }
         }
 
+        /// <summary>
+        /// Register: Land DE, Bezirk 5 (ID 50), Gruppen 7 (ID 70) und 8 (ID 80), Autoren 101 (Nr 12)
+        /// und 102 (Nr 13) in Gruppe 7, 103 (Nr 1) in Gruppe 8
+        /// </summary>
+        private static TALDENOData RegisterMitDreiAutoren()
+        {
+            return new TestUmgebung.Register().Land("DE", "Deutschland").Bezirk(50, "DE", 5, "Bezirk Fünf")
+                .Gruppe(70, 50, 7, "Gruppe Sieben").Gruppe(80, 50, 8, "Gruppe Acht")
+                .Autor(101, 70, 12, "Albers", "Anna").Autor(102, 70, 13, "Berg", "Bernd").Autor(103, 80, 1, "Conrad", "Clara")
+                .Importieren();
+        }
+
         [Fact]
         public void Export_zweier_Autoren_enthaelt_genau_deren_Einsendungen_Bilder_und_Autoren()
         {
             string ordner = TestUmgebung.NeuerOrdner();
-            TALDENOData taldeno = TestUmgebung.RegisterMitDreiAutoren(ordner);
+            TALDENOData taldeno = RegisterMitDreiAutoren();
             Assert.Equal(new long[] { 101, 102, 103 }, taldeno.Autoren.Keys.ToArray());
-            Wettbewerb wtb = TestUmgebung.WettbewerbAnlegen(ordner);
-            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 101, 1, "11", "Abendrot", true);
-            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 101, 2, "21", "Brücke", true);
-            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 102, 1, "11", "Wald", true);
-            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 103, 1, "12", "Möwe", true);
-            TestUmgebung.EinsendungAnlegen(wtb, taldeno, 103, 2, "22", "Ohne Datei", false);
+            Wettbewerb wtb = TestUmgebung.NeuerWettbewerb("WTB-TEST-2025");
+            TestUmgebung.NeuesBild(wtb, taldeno, 101, 1, "11", "Abendrot", true);
+            TestUmgebung.NeuesBild(wtb, taldeno, 101, 2, "21", "Brücke", true);
+            TestUmgebung.NeuesBild(wtb, taldeno, 102, 1, "11", "Wald", true);
+            TestUmgebung.NeuesBild(wtb, taldeno, 103, 1, "12", "Möwe", true);
+            TestUmgebung.NeuesBild(wtb, taldeno, 103, 2, "22", "Ohne Datei");
             DataTable quelle = wtb.getAlleBilder();
             Assert.Equal(5, quelle.Rows.Count);
             Assert.Equal(4, Directory.GetFiles(wtb.Bildpfad).Length);
@@ -111,9 +123,9 @@ namespace DrataTro.Tests
         public void Export_mit_fehlender_Bilddatei_meldet_Fehler_und_raeumt_auf()
         {
             string ordner = TestUmgebung.NeuerOrdner();
-            TALDENOData taldeno = TestUmgebung.RegisterMitDreiAutoren(ordner);
-            Wettbewerb wtb = TestUmgebung.WettbewerbAnlegen(ordner);
-            WTBBild bild = TestUmgebung.EinsendungAnlegen(wtb, taldeno, 101, 1, "11", "Abendrot", true);
+            TALDENOData taldeno = RegisterMitDreiAutoren();
+            Wettbewerb wtb = TestUmgebung.NeuerWettbewerb();
+            WTBBild bild = TestUmgebung.NeuesBild(wtb, taldeno, 101, 1, "11", "Abendrot", true);
             File.Delete(bild.FullDateiname);
             string log = Path.Combine(ordner, "Fehler.log");
             DrataTro.Properties.Settings.Default.ERRORLOG = log;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
-using DrataTro.data;
 using DrataTro.forms;
 using EvvaTor;
 using Xunit;
@@ -29,46 +28,23 @@ namespace DrataTro.Tests
 
         public FormenTests()
         {
-            string dir = TestUmgebung.NeuerOrdner();
-            string wtbfile = Path.Combine(dir, "LFS25.wtb");
+            string wtbfile = Path.Combine(TestUmgebung.NeuerOrdner(), "LFS25.wtb");
             File.WriteAllText(wtbfile, Ausschreibung);
-            // Ordner vorher anlegen: wtbCreate setzt nach Create() DirectoryInfo.Attributes,
-            // was unter Mono mit FileNotFoundException scheitert.
-            string ordner = Path.Combine(dir, "LFS25");
-            Directory.CreateDirectory(ordner);
-            wtb = new WTBLoader().wtbCreate(wtbfile, ordner, true);
+            wtb = TestUmgebung.WettbewerbAnlegen(wtbfile);
 
             // Register: DE, Bezirk 05, Gruppe 07, Autoren 012 und 013
-            string db = Path.Combine(dir, "Autoren.db");
-            taldeno = new TALDENOData(db, true);
-            BSWSQLite sql = new BSWSQLite(db);
-            sql.executeCommand("insert into LAENDER (LND_ID, LND_NAME) values ('DE', 'Deutschland')");
-            sql.executeCommand("insert into BEZIRKE (BEZ_ID, BEZ_LND_ID, BEZ_NR, BEZ_NAME) values (1, 'DE', 5, 'Bezirk Nord')");
-            sql.executeCommand("insert into GRUPPEN (GRP_ID, GRP_BEZ_ID, GRP_NR, GRP_NAME) values (1, 1, 7, 'Fotoclub Hafen')");
-            sql.executeCommand("insert into AUTOREN (AUT_ID, AUT_GRP_ID, AUT_NR, AUT_VNAME, AUT_NAME1, AUT_GEBURTSDATUM) values (1, 1, 12, 'Anna', 'Berger', '19700101')");
-            sql.executeCommand("insert into AUTOREN (AUT_ID, AUT_GRP_ID, AUT_NR, AUT_VNAME, AUT_NAME1, AUT_GEBURTSDATUM) values (2, 1, 13, 'Ben', 'Krause', '19800101')");
-            sql.close();
-            taldeno.readTALDENOData();
-        }
-
-        /// <summary>
-        /// legt einen Eintrag an und speichert ihn über den Wettbewerb
-        /// </summary>
-        private WTBBild speichereBild(long autid, long lfnr, string gruppe, string titel)
-        {
-            WTBBild bild = new WTBBild(lfnr, lfnr, autid, wtb, taldeno, false);
-            bild.BildGruppeID = gruppe;
-            bild.Titel = titel;
-            wtb.saveBild(bild);
-            return bild;
+            taldeno = new TestUmgebung.Register().Land("DE", "Deutschland").Bezirk(1, "DE", 5, "Bezirk Nord")
+                .Gruppe(1, 1, 7, "Fotoclub Hafen")
+                .Autor(1, 1, 12, "Berger", "Anna", "19700101").Autor(2, 1, 13, "Krause", "Ben", "19800101")
+                .Importieren();
         }
 
         [Fact]
         public void WTBInfo_zeigt_Ausschreibung_und_Anzahl_der_Bilder_und_Autoren()
         {
-            speichereBild(1, 1, "11", "Morgennebel");
-            speichereBild(1, 2, "21", "Hafenkran");
-            speichereBild(2, 1, "11", "Reiher");
+            TestUmgebung.NeuesBild(wtb, taldeno, 1, 1, "11", "Morgennebel");
+            TestUmgebung.NeuesBild(wtb, taldeno, 1, 2, "21", "Hafenkran");
+            TestUmgebung.NeuesBild(wtb, taldeno, 2, 1, "11", "Reiher");
 
             WTBInfo info = new WTBInfo(wtb);
 
@@ -95,7 +71,7 @@ namespace DrataTro.Tests
             List<WTBBild> bilder = new List<WTBBild>();
             for (int i = 1; i <= 9; i++)
             {
-                bilder.Add(speichereBild(1, i, i % 2 == 0 ? "21" : "11", "Bild " + i));
+                bilder.Add(TestUmgebung.NeuesBild(wtb, taldeno, 1, i, i % 2 == 0 ? "21" : "11", "Bild " + i));
             }
             // eine neue, leere Zeile wie im Grid: bekommt keinen Zettel
             bilder.Add(new WTBBild(10, 10, 1, wtb, taldeno, false));

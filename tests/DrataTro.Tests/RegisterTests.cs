@@ -15,7 +15,7 @@ namespace DrataTro.Tests
         [Fact]
         public void Import_der_vier_Tabellen_ergibt_die_Hierarchie()
         {
-            TALDENOData taldeno = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner());
+            TALDENOData taldeno = TestUmgebung.Register.Standard().Importieren();
 
             Assert.Equal(new[] { "AT", "DE" }, taldeno.getTaldenoLaender().Select(l => l.ID));
             Assert.Equal("Deutschland", taldeno.getLandByID("DE").Landame);
@@ -37,7 +37,7 @@ namespace DrataTro.Tests
         [Fact]
         public void deleteBezirk_loescht_Gruppen_und_Autoren_und_das_leere_Land()
         {
-            TALDENOData taldeno = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner());
+            TALDENOData taldeno = TestUmgebung.Register.Standard().Importieren();
 
             taldeno.deleteBezirk(taldeno.getBezirkByID(10));
             Assert.Equal(new long[] { 11, 20 }, taldeno.Bezirke.Keys);
@@ -55,7 +55,7 @@ namespace DrataTro.Tests
         [Fact]
         public void deleteGruppe_loescht_Autoren_und_den_leeren_Bezirk_samt_Land()
         {
-            TALDENOData taldeno = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner());
+            TALDENOData taldeno = TestUmgebung.Register.Standard().Importieren();
 
             taldeno.deleteGruppe(taldeno.getGruppeByID(101));
             Assert.Equal(new long[] { 100, 110, 200 }, taldeno.Gruppen.Keys);
@@ -72,7 +72,7 @@ namespace DrataTro.Tests
         [Fact]
         public void Suche_nach_Nummern_und_Kennung()
         {
-            TALDENOData taldeno = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner());
+            TALDENOData taldeno = TestUmgebung.Register.Standard().Importieren();
 
             Assert.Equal(1000, taldeno.getAutorByNr("DE", 5, 7, 12).ID);
             Assert.Null(taldeno.getAutorByNr("DE", 5, 7, 99));
@@ -90,7 +90,7 @@ namespace DrataTro.Tests
         [Fact]
         public void TALDENONummer_und_lesbare_Form()
         {
-            TALDENOData taldeno = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner());
+            TALDENOData taldeno = TestUmgebung.Register.Standard().Importieren();
 
             TALDENOAutor anna = taldeno.getAutorByID(1000);
             Assert.Equal("DE0507012", anna.TALDENONummer);
@@ -117,8 +117,8 @@ namespace DrataTro.Tests
         [Fact]
         public void Import_speichert_falsches_Datum_leer_und_falsche_Nummer_als_0()
         {
-            TALDENOData taldeno = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner(),
-                TestUmgebung.Autor("1005", "100", "x1", "Falsch", "Fritz", "D", "2024-01-01", "19851345"));
+            TALDENOData taldeno = TestUmgebung.Register.Standard()
+                .Autor(1005, 100, "x1", "Falsch", "Fritz", "19851345", "2024-01-01", "D").Importieren();
 
             TALDENOAutor fritz = taldeno.getAutorByID(1005);
             Assert.Equal(0, fritz.Nummer);

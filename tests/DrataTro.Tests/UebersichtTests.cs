@@ -29,7 +29,7 @@ namespace DrataTro.Tests
 
         public UebersichtTests()
         {
-            wtb = TestUmgebung.NeuerWettbewerb(new DateTime(2025, 6, 1));
+            wtb = TestUmgebung.NeuerWettbewerb(jugend: true, adatum: new DateTime(2025, 6, 1));
             taldeno = new TestUmgebung.Register()
                 .Land("DE", "Deutschland")
                 .Bezirk(1, "DE", 5, "Nordbezirk").Bezirk(2, "DE", 7, "Suedbezirk")
@@ -37,19 +37,19 @@ namespace DrataTro.Tests
                 .Autor(101, 11, 1, "Adler", "Anna", "19700315").Autor(102, 11, 2, "Berg", "Ben", "20120501")
                 .Autor(103, 12, 1, "Clar", "Carl", "19800101").Autor(201, 21, 1, "Dorn", "Dora", "19650707")
                 .Autor(202, 21, 2, "Eck", "Emil", "20100909").Autor(203, 21, 3, "Fink", "Fritz", "19900101")
-                .Importieren(TestUmgebung.NeuerOrdner());
+                .Importieren();
             wtb.syncTALDENOData(new List<long> { 101, 102, 103, 201, 202 }, taldeno);
 
-            TestUmgebung.NeuesBild(wtb, 101, 1, "11", "Wald");
-            TestUmgebung.NeuesBild(wtb, 101, 2, "11", "Wiese");
-            TestUmgebung.NeuesBild(wtb, 101, 3, "21", "Markt");
-            TestUmgebung.NeuesBild(wtb, 102, 1, "11", "Bach");
-            TestUmgebung.NeuesBild(wtb, 102, 2, "12", "Nebel");
-            TestUmgebung.NeuesBild(wtb, 103, 1, "22", "Portrait");
-            TestUmgebung.NeuesBild(wtb, 201, 1, "11", "Berg");
-            TestUmgebung.NeuesBild(wtb, 201, 2, "12", "Fels");
-            TestUmgebung.NeuesBild(wtb, 201, 3, "12", "Eis");
-            TestUmgebung.NeuesBild(wtb, 202, 1, "21", "Freunde");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 101, 1, "11", "Wald");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 101, 2, "11", "Wiese");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 101, 3, "21", "Markt");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 102, 1, "11", "Bach");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 102, 2, "12", "Nebel");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 103, 1, "22", "Portrait");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 201, 1, "11", "Berg");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 201, 2, "12", "Fels");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 201, 3, "12", "Eis");
+            TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 202, 1, "21", "Freunde");
 
             meldungen = new TestUmgebung.Meldungen();
             form = new EinsendungUebersicht(null, wtb, taldeno);

@@ -25,7 +25,8 @@ namespace DrataTro.Tests
         [Fact]
         public void wtbCreate_im_Tempmodus_und_wieder_laden()
         {
-            string wtbfile = TestUmgebung.SchreibeWtb(Path.Combine(TestUmgebung.NeuerOrdner(), "lfw24.wtb"), "WTB-2024-01");
+            string wtbfile = TestUmgebung.SchreibeWtb(Path.Combine(TestUmgebung.NeuerOrdner(), "lfw24.wtb"), "WTB-2024-01",
+                "Gruppe", jugend: true, anzahl2: 2);
             string ordner = Path.Combine(TestUmgebung.NeuerOrdner(), "LFW24");
 
             Wettbewerb neu = new WTBLoader().wtbCreate(wtbfile, ordner, true);
@@ -103,10 +104,8 @@ namespace DrataTro.Tests
         [Fact]
         public void syncTALDENOData_kopiert_Autor_mit_Gruppe_Bezirk_und_Land()
         {
-            TALDENOData global = TestUmgebung.NeuesRegister(TestUmgebung.NeuerOrdner());
-            string wtbfile = TestUmgebung.SchreibeWtb(Path.Combine(TestUmgebung.NeuerOrdner(), "lfw24.wtb"), "WTB-2024-01");
-            string ordner = Path.Combine(TestUmgebung.NeuerOrdner(), "LFW24");
-            Wettbewerb wtb = new WTBLoader().wtbCreate(wtbfile, ordner, true);
+            TALDENOData global = TestUmgebung.Register.Standard().Importieren();
+            Wettbewerb wtb = TestUmgebung.NeuerWettbewerb();
 
             wtb.syncTALDENOData(new List<long> { 1000 }, global);
 
