@@ -167,20 +167,30 @@ namespace DrataTro.Tests
             /// </summary>
             public TALDENOData Importieren()
             {
-                string ordner = NeuerOrdner();
+                string ordner = Schreiben(NeuerOrdner());
                 string db = Path.Combine(ordner, "Autoren.db");
                 TALDENOData taldeno = new TALDENOData(db, true);
                 BSWdb bswdb = new BSWdb(db);
                 DataTable[] tabellen = { laender, bezirke, gruppen, autoren };
                 for (int i = 0; i < tabellen.Length; i++)
                 {
-                    string xml = Path.Combine(ordner, tabellen[i].TableName + ".xml");
-                    tabellen[i].WriteXml(xml, XmlWriteMode.WriteSchema);
-                    bswdb.importXml(xml, i + 1);
+                    bswdb.importXml(Path.Combine(ordner, tabellen[i].TableName + ".xml"), i + 1);
                 }
                 bswdb.CloseDB();
                 taldeno.readTALDENOData();
                 return taldeno;
+            }
+
+            /// <summary>
+            /// schreibt LAENDER.xml, BEZIRKE.xml, GRUPPEN.xml und AUTOREN.xml in den Ordner
+            /// </summary>
+            public string Schreiben(string ordner)
+            {
+                foreach (DataTable t in new[] { laender, bezirke, gruppen, autoren })
+                {
+                    t.WriteXml(Path.Combine(ordner, t.TableName + ".xml"), XmlWriteMode.WriteSchema);
+                }
+                return ordner;
             }
         }
 
