@@ -53,7 +53,7 @@ namespace DrataTro
 
                 // The attributes are reset so that a read-only source cannot make the copy
                 // undeletable on the next overwrite.
-                dest.Refresh(); // Mono hält sonst das Exists von oben fest, und Attributes wirft FileNotFound
+                dest.Refresh(); // Mono keeps the state read before the copy; without Refresh setting the attributes fails.
                 dest.Attributes = FileAttributes.Normal;
                 // A length mismatch counts as a failed write; the partial target is deleted before
                 // throwing.
@@ -128,7 +128,7 @@ namespace DrataTro
                 outBuf.Flush();
 
                 // Clears read-only and other attributes that may come along from the source.
-                destfile.Refresh(); // Mono hält sonst das Exists von oben fest, und Attributes wirft FileNotFound
+                destfile.Refresh(); // Mono keeps the state read before the copy; without Refresh setting the attributes fails.
                 destfile.Attributes = FileAttributes.Normal;
                 if (sourcefile.Length != destfile.Length)
                 {
