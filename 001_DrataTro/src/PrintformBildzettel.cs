@@ -74,22 +74,6 @@ namespace DrataTro
             }
         }
 
-        /// <summary>
-        /// das Druckdokument (für Tests ohne Drucker: PreviewPrintController setzen)
-        /// </summary>
-        internal PrintDocument Druckdokument
-        {
-            get { return printDocument; }
-        }
-
-        /// <summary>
-        /// Anzahl der zu druckenden Zettel
-        /// </summary>
-        internal int AnzahlZettel
-        {
-            get { return zettel.Count; }
-        }
-
         private void btnDrucken_Click(object sender, EventArgs e)
         {
             try

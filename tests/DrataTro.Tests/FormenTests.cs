@@ -13,6 +13,11 @@ namespace DrataTro.Tests
     /// </summary>
     public class FormenTests
     {
+        private static object Feld(object o, string name)
+        {
+            return o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
         private const string Ausschreibung =
             "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
             "<Wettbewerb><ID>WTB-2025-07</ID><Titel>Landesfotoschau 2025</Titel><KurzTitel>LFS25</KurzTitel>" +
@@ -82,14 +87,14 @@ namespace DrataTro.Tests
 
             using (PrintformBildzettel form = new PrintformBildzettel(bilder, wtb, land, bezirk, gruppe, autor))
             {
-                PrintDocument doc = form.Druckdokument;
+                PrintDocument doc = (PrintDocument)Feld(form, "printDocument");
                 int seiten = 0;
                 bool weitere = false;
                 doc.PrintPage += delegate (object s, PrintPageEventArgs e) { seiten++; weitere = e.HasMorePages; };
                 doc.PrintController = new PreviewPrintController();
                 doc.Print();
 
-                Assert.Equal(9, form.AnzahlZettel);
+                Assert.Equal(9, ((List<WTBBild>)Feld(form, "zettel")).Count);
                 Assert.Equal(2, seiten);
                 Assert.False(weitere);
             }
