@@ -1024,7 +1024,7 @@ namespace DrataTro
             {
                 string cmd = "select count(AUT_ID) from BILDER where AUT_ID=" + autid.ToString();
                 DataTable dt = this.sqlite.executeQuery(cmd);
-                if (dt.Rows.Count > 0)
+                if (Convert.ToInt64(dt.Rows[0][0]) > 0)
                 {
                     if (this.taldenoSync == null)
                     {

@@ -163,6 +163,27 @@ namespace DrataTro.Tests
         }
 
         [Fact]
+        public void Autor_ohne_Eintraege_verlaesst_das_lokale_Register_Autor_mit_Eintrag_bleibt()
+        {
+            wtb = TestUmgebung.NeuerWettbewerb();
+            taldeno = TestUmgebung.Register.Standard().Importieren();
+            TestUmgebung.NeuesBild(wtb, taldeno, 1001, 1, "11", "Wald");
+            wtb.syncTALDENOAutor(1001, taldeno);
+            WTBEinsendung einsendung = new WTBEinsendung(wtb, taldeno, taldeno.getAutorByID(1000), delegate(FalscheAnzahlStruct f) { });
+            einsendung.getBilder(false);
+            eintragen(einsendung, "21", "Gesicht");
+            speichern(einsendung);
+            Assert.True(wtb.LocalTALDENO.Autoren.ContainsKey(1000));
+
+            // Löschen-Knopf (btnDel_Click), dann Speichern
+            einsendung.removeBildEntry(0, true);
+            speichern(einsendung);
+
+            Assert.False(wtb.LocalTALDENO.Autoren.ContainsKey(1000));
+            Assert.True(wtb.LocalTALDENO.Autoren.ContainsKey(1001));
+        }
+
+        [Fact]
         public void Neue_Zeile_bekommt_die_naechste_LfNr_und_zaehlt_bis_zur_Bildnummer_als_neu()
         {
             WTBEinsendung einsendung = neueEinsendung("Thema");
