@@ -79,7 +79,7 @@ namespace DrataTro
                 bildGrid.Enabled = false;
                 bildpfad = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 lastBildpfad = Properties.Settings.Default.LastPictureImportPath;
-                if (!File.Exists(lastBildpfad))
+                if (!Directory.Exists(lastBildpfad))
                 {
                     lastBildpfad = "";
                 }
@@ -732,7 +732,7 @@ namespace DrataTro
         }
         /// <summary>
         /// Returns true when the caller may leave the current submission, and false when the user
-        /// cancelled. With a wrong count, the user can only discard or stay, because such a
+        /// cancelled or the input could not be saved. With a wrong count, the user can only discard or stay, because such a
         /// submission cannot be saved. Read-only or missing submissions never ask.
         /// </summary>
         private bool askForSave()
@@ -798,7 +798,7 @@ namespace DrataTro
             else
             {
                 saveBilder();
-                return true;
+                return !akEinsendung.Bilder.Exists(b => b.mustBeSaved);
             }
         }
         public bool askForClose()
@@ -834,7 +834,7 @@ namespace DrataTro
                 {
                     e.Cancel = true;
                 }
-                if (e.Cancel)
+                if (!e.Cancel)
                 {
                     Dispose();
                 }
@@ -1048,7 +1048,7 @@ namespace DrataTro
                 {
                     return;
                 }
-                new PrintformBildliste(akEinsendung.Bilder, wtb, akLand, akBezirk, akGruppe, akAutor).printpage();
+                new PrintformBildliste(readEntries(false).Bilder, wtb, akLand, akBezirk, akGruppe, akAutor).printpage();
             }
             catch (Exception ee)
             {
@@ -1076,11 +1076,12 @@ namespace DrataTro
                 {
                     return;
                 }
-                foreach (TALDENOLand bwsLand in taldeno.Laender.Values as List<TALDENOLand>)
+                foreach (TALDENOLand bwsLand in taldeno.Laender.Values)
                 {
                     if (bwsLand.ID == comboLand.SelectedItem.ToString())
                     {
                         clearTALDENOBezirk();
+                        akLand = bwsLand;
                         fillBezirkCombo();
                         break;
                     }
@@ -1326,7 +1327,7 @@ namespace DrataTro
                 {
                     TALDENOAutor autor = taldeno.getAutorByID(id);
                     string s = comboAutor.SelectedItem.ToString();
-                    if (s.EndsWith(")"))
+                    if (s.EndsWith(")") && s.Contains("  ("))
                     {
                         s = s.Substring(0, s.IndexOf("  ("));
                     }
@@ -1452,7 +1453,7 @@ namespace DrataTro
                 akAutor = ImportAutoren[importIndex];
                 if (akAutor == null)
                 {
-                    MessageBox.Show("Für den Autor " + ImportAutoren[importIndex].TALDENONummer + " sind keine Daten vorhanden." +
+                    MessageBox.Show("Für den Autor " + (importIndex + 1).ToString() + " der Importliste sind keine Daten vorhanden." +
                         "\nBitte an den Adressverwalter wenden!", "Fehlender Autor", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     afterImport();
                     this.Cursor = Cursors.Default;
@@ -1495,8 +1496,8 @@ namespace DrataTro
         /// <summary>
         /// Takes over the shown imported pictures. The author's existing entries are deleted first.
         /// Each file is copied without overwriting, and the user is asked only when the file
-        /// already exists. A missing or failing file stops the copy loop for the remaining
-        /// pictures.
+        /// already exists. A missing or failing file is reported, and the loop goes on with the
+        /// next picture.
         /// </summary>
         public void uebernehmeImport()
         {
@@ -1524,12 +1525,10 @@ namespace DrataTro
                         catch (WTBBildNotExistsException exp)
                         {
                             ERR.Invoke(exp.Message, exp, true);
-                            break;
                         }
                         catch (Exception e)
                         {
                             ERR.Invoke(e.Message, e, true);
-                            break;
                         }
                     }
                     // StartNr -1, the target contest and isNew make the pictures get stored as new
@@ -1627,8 +1626,8 @@ namespace DrataTro
 
         /// <summary>
         /// Loads the import contest from a folder and merges its local author data into the global
-        /// data. It refuses the import when the contest IDs differ. On cancel, the import databases
-        /// are closed and the import contest is released.
+        /// data. It refuses the import when the contest IDs differ, before anything is merged. On
+        /// cancel or error, the import databases are closed.
         /// </summary>
         private void wtbReadImportData(string importdir)
         {
@@ -1636,12 +1635,12 @@ namespace DrataTro
             {
                 WTBLoader wtbl = new WTBLoader();
                 importwtb = wtbl.loadWtbFromPath(importdir);
-                importwtb.readLocalTALDENO();
-                importwtb.syncTALDENOLocalToGlobal(taldeno);
                 if (importwtb.WtbID != wtb.WtbID)
                 {
                     throw new WTBWrongIDException("Wettberwerb-IDs stimmen nicht überein");
                 }
+                importwtb.readLocalTALDENO();
+                importwtb.syncTALDENOLocalToGlobal(taldeno);
                 WTBIO dia = new WTBIO(taldeno,importwtb, WTBIO.IODirection.import);
                 DialogResult dr = dia.ShowDialog();
                 if (dr == DialogResult.OK)
@@ -1663,6 +1662,11 @@ namespace DrataTro
             }
             catch (Exception exc)
             {
+                if (importwtb != null)
+                {
+                    importwtb.closeLocalBSWDB();
+                    importwtb.closeBilderDB();
+                }
                 ERR.Invoke("Fehler beim Lesen der Importdatei:\n" + exc.Message, exc, true);
             }
             finally

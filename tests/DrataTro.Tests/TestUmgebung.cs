@@ -201,6 +201,8 @@ namespace DrataTro.Tests
         public class Meldungen : IDisposable
         {
             public readonly List<string> Texte = new List<string>();
+            /// <summary>Schaltfläche, mit der eine Meldung beantwortet wird (z. B. "Yes"); ohne sie wird sie geschlossen</summary>
+            public string Antwort;
             private readonly Timer timer = new Timer();
             public Meldungen()
             {
@@ -212,7 +214,8 @@ namespace DrataTro.Tests
                         if (f.GetType().FullName.Contains("MessageBox"))
                         {
                             Texte.Add(f.Text + ": " + MeldungsText(f));
-                            f.Close();
+                            Button b = f.Controls.OfType<Button>().FirstOrDefault(k => k.Text == Antwort);
+                            if (b != null) b.PerformClick(); else f.Close();
                         }
                     }
                 };
