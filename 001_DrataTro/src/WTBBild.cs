@@ -785,13 +785,13 @@ namespace DrataTro
                                         this.autor.GruppenNummer.ToString().PadLeft(2, '0') +
                                         this.autor.Nummer.ToString().PadLeft(3, '0') + "-" +
                                         this.LfNr.ToString().PadLeft(2, '0');
-                // The picture file is copied to <number>.jpg in the picture path. For an unsaved
-                // picture the old copy is deleted; for a saved one the old name is kept as the
-                // stored file so it can be removed on save.
+                // The picture file is copied to <number>.jpg in the picture path. A copy that was
+                // never stored is deleted; a stored file keeps its name as the stored file so it
+                // can be removed on save.
                 if (this.datei.Length > 0)
                 {
                     TALDENODateiFunction.Copy(this.wtb.Bildpfad + "\\" + this.datei, this.wtb.Bildpfad + "\\" + this.Bildnummer + ".jpg",true);
-                    if (this.isSaved)
+                    if (!this.mustDeleteOnCancel)
                         this.dbdatei = datei;
                     else
                         if (File.Exists(this.wtb.Bildpfad + "\\" + this.datei))
@@ -878,7 +878,7 @@ namespace DrataTro
                         height = this.langekante;
                     }
                     ret = myBitmap.GetThumbnailImage(width,height,myCallback, IntPtr.Zero);
-                    myBitmap = null;
+                    myBitmap.Dispose();
                     imageStream.Close();
                     return (ret);
                 }
@@ -889,7 +889,11 @@ namespace DrataTro
             {
                 throw e;
             }
-
+            finally
+            {
+                if (imageStream != null)
+                    imageStream.Close();
+            }
         }
         /// <summary>
         /// Abbruch-Callback für das Thumbnail

@@ -18,6 +18,7 @@ namespace DrataTro
         {
             (Items as List<WTBBild>).Sort(new WTBBildComparer(prop, (direction.Equals(ListSortDirection.Descending))));
             isSorted = true;
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
         protected override bool SupportsSortingCore
         {

@@ -440,6 +440,7 @@ namespace DrataTro
             this.hasdata = false;
             if (this.sqlite != null)
             {
+                this.sqlite.close();
                 this.sqlite = null;
             }
             if (this.localbsw != null) this.localbsw.clear();
@@ -693,6 +694,10 @@ namespace DrataTro
                     sq.executeCommand(sqlcmd);
                     sqlcmd = "delete from JURYGROUPS";
                     sq.executeCommand(sqlcmd);
+                    sqlcmd = "delete from THEMEN";
+                    sq.executeCommand(sqlcmd);
+                    sqlcmd = "delete from KATEGORIEN";
+                    sq.executeCommand(sqlcmd);
                     sqlcmd = "insert into WETTBEWERB values('"
                                  + sqlText(this.ID) + "', '"
                                  + sqlText(this.Titel) + "', '"
@@ -724,6 +729,10 @@ namespace DrataTro
                 catch (Exception e)
                 {
                     throw e;
+                }
+                finally
+                {
+                    sq.close();
                 }
             }
         }

@@ -205,6 +205,26 @@ namespace DrataTro.Tests
             Assert.False(einsendung.hasNewEntry);
         }
 
+        [Fact]
+        public void Neue_Bildgruppe_nach_Titelaenderung_behaelt_die_gespeicherte_Datei_bis_zum_Speichern()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            string alt = bilddatei(eintragen(einsendung, "11", "Wald"));
+            speichern(einsendung);
+
+            // wieder eingelesen: erst der Titel, dann die Bildgruppe geändert, noch nicht gespeichert
+            einsendung = leseEinsendung();
+            WTBBild bild = einsendung.Bilder[0];
+            bild.Titel = "Wald im Herbst";
+            bild.BildGruppeID = "12";
+            Assert.True(File.Exists(alt));
+            Assert.Equal(Path.GetFileName(alt), zeilen().Rows[0]["BILD_DATEI"].ToString());
+
+            speichern(einsendung);
+            Assert.False(File.Exists(alt));
+            Assert.True(File.Exists(bild.FullDateiname));
+        }
+
         /// <summary>
         /// legt die Bilddatei des Eintrags im Bildpfad an, wie BildeingabeForm.loadBild
         /// </summary>

@@ -246,6 +246,19 @@ namespace DrataTro.Tests
             KeineMeldung();
         }
 
+        [Fact]
+        public void Sortieren_nach_Spalte_meldet_der_Anzeige_die_neue_Reihenfolge()
+        {
+            Klick("btnShow_Click");
+            DataGridView grid = (DataGridView)Feld<Panel>("panelGrid").Controls[0];
+            BindingSource quelle = (BindingSource)grid.DataSource;
+            List<System.ComponentModel.ListChangedType> meldungen = new List<System.ComponentModel.ListChangedType>();
+            quelle.ListChanged += (s, e) => meldungen.Add(e.ListChangedType);
+            quelle.Sort = "Titel";
+            Assert.Contains(System.ComponentModel.ListChangedType.Reset, meldungen);
+            Assert.Equal("Bach", ((WTBBild)quelle[0]).Titel);
+        }
+
         // ---- Autoren ----
 
         [Fact]

@@ -40,6 +40,13 @@ namespace DrataTro.Tests
             Assert.Equal("lfw24.wtb", geladen.Xml);
             Assert.Equal(Definition(new WTBXml().readDefinition(wtbfile)), Definition(geladen));
             Assert.Equal(Definition(neu), Definition(geladen));
+
+            // ein zweites Schreiben der Wettbewerbsdaten ersetzt Themen und Kategorien
+            neu.writeDBInfo();
+            EvvaTor.BSWSQLite db = new EvvaTor.BSWSQLite(Path.Combine(ordner, "Bilder.db"));
+            Assert.Equal(2, db.executeQuery("select * from THEMEN").Rows.Count);
+            Assert.Equal(2, db.executeQuery("select * from KATEGORIEN").Rows.Count);
+            db.close();
         }
 
         [Fact]

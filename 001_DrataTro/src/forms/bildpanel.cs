@@ -41,9 +41,10 @@ namespace DrataTro.forms
         {
             InitializeComponent();
             this.bild = bild;
-            // Must run after bild is assigned. Setting a non-empty title here fires TextChanged,
-            // which writes it back and calls checkStatus.
+            // Must run after bild is assigned. checkStatus then shows the entry's state, also
+            // when an empty title fires no TextChanged.
             fillForm();
+            checkStatus();
         }
 
         /// <summary>
@@ -70,6 +71,7 @@ namespace DrataTro.forms
         /// <param name="e"></param>
         private void panelAddPic_DoubleClick(object sender, EventArgs e)
         {
+            OpenFileDialog ofd = null;
             try
             {
                 bool picDelete = false;
@@ -92,7 +94,7 @@ namespace DrataTro.forms
                 }
 
                 //Die richtige Datei muss erst ausgewählt werden
-                OpenFileDialog ofd = new OpenFileDialog();
+                ofd = new OpenFileDialog();
                 ofd.Filter = "JPEG (*.JPEG, *.JPG)|*.jpg;*.jpeg";
                 //zuletzt gewählter Pfad wird direkt wieder gewählt
                 string savePath = Settings.Default.LastPictureImportPath;
@@ -135,6 +137,7 @@ namespace DrataTro.forms
                 // the wait cursor.
                 checkStatus();
                 this.Cursor = Cursors.Default;
+                if (ofd != null) ofd.Dispose();
             }
         }
 
@@ -147,12 +150,11 @@ namespace DrataTro.forms
         {
             try
             {
-                if (bild.Datei.Length > 0 && File.Exists(bild.FullDateiname))
+                if (bild.Datei.Length > 0)
                 {
                     File.Delete(bild.FullDateiname);
                     // Clearing Datei makes checkStatus hide the thumbnail and disable the delete
-                    // button. If Datei is set but the file is already missing, nothing is deleted
-                    // or cleared.
+                    // button. If the file is already missing, only the name is cleared.
                     bild.Datei = "";
                     checkStatus();
                 }

@@ -17,6 +17,7 @@ namespace DrataTro.forms
         public Bildwaise(string pfad, string dateiname)
         {
             name = dateiname;
+            FileStream fs = null;
 
             try
             {
@@ -24,7 +25,7 @@ namespace DrataTro.forms
                 if (File.Exists(pfad + "\\" + name))
                 {
                     // Soll auch funktionieren, wenn das Bild bereits geöffnet ist
-                    FileStream fs = File.Open(pfad + "\\" + name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    fs = File.Open(pfad + "\\" + name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     Bitmap myBitmap = new Bitmap(fs);
                     Image.GetThumbnailImageAbort callb = new Image.GetThumbnailImageAbort(ThumbnailCallback);
 
@@ -43,12 +44,13 @@ namespace DrataTro.forms
                         toH = 120;
                     }
                     thumb = myBitmap.GetThumbnailImage(toW, toH, callb, IntPtr.Zero);
-                    myBitmap = null;
+                    myBitmap.Dispose();
                     fs.Close();
                 }
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Close();
                 // Any failure while reading or scaling is rethrown with the prefix "Bild: " in
                 // front of its message.
                 throw new Exception("Bild: " + e.Message);
