@@ -427,8 +427,12 @@ namespace EvvaTor
             catch (System.Exception ex)
             {
                 // Any failure undoes every delete made since BEGIN before the exception is passed
-                // on.
-                sqlite.executeCommand("ROLLBACK TRANSACTION GRPDEL");
+                // on. After an SQLite error executeCommand has already closed the connection, which
+                // ends the transaction, so ROLLBACK would only fail and hide that error.
+                if (!(ex is SQLiteException))
+                {
+                    sqlite.executeCommand("ROLLBACK TRANSACTION GRPDEL");
+                }
                 throw ex;
             }
         }
@@ -1418,8 +1422,10 @@ namespace EvvaTor
                 {
                     dataConnection.Open();
                 }
-                SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, dataConnection);
-                adapter.Fill(retVal);
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, dataConnection))
+                {
+                    adapter.Fill(retVal);
+                }
                 // The connection is closed after each query, even when called between BEGIN and
                 // COMMIT.
                 close();
@@ -1442,18 +1448,22 @@ namespace EvvaTor
         {
             try
             {
-                // The reader is returned to the caller and is not closed here.
+                // The reader is closed and the command disposed here, so the reader is returned
+                // closed.
                 System.Data.SQLite.SQLiteDataReader SQLReader = null;
                 if (this.dataConnection.State == ConnectionState.Closed)
                 {
                     dataConnection.Open();
                 }
-                SQLiteCommand SQLCmd = new SQLiteCommand();
-                SQLCmd.Connection = this.dataConnection;
-                SQLCmd.CommandText = sql;
-                // ExecuteReader runs every kind of statement, including INSERT, UPDATE, DELETE and
-                // transaction commands.
-                SQLReader = SQLCmd.ExecuteReader();
+                using (SQLiteCommand SQLCmd = new SQLiteCommand())
+                {
+                    SQLCmd.Connection = this.dataConnection;
+                    SQLCmd.CommandText = sql;
+                    // ExecuteReader runs every kind of statement, including INSERT, UPDATE, DELETE
+                    // and transaction commands.
+                    SQLReader = SQLCmd.ExecuteReader();
+                    SQLReader.Close();
+                }
                 this.connectionTimeoutCounter = 4;
 
                 return SQLReader;

@@ -30,8 +30,6 @@ namespace EvvaTor
         /// </summary>
         public TALDENOData(string autorenDbfile, bool neu)
         {
-            // The lists are created before the database is opened, so they exist even if creating
-            // or reading the database fails later on.
             try
             {
                 // variables
@@ -55,7 +53,10 @@ namespace EvvaTor
                 // Daten aus Datenbank lesen
                 readTALDENOData();
             }
-            catch (Exception) { }
+            catch (Exception e)
+            {
+                throw e;
+            }
         }
 
         /// <summary>
@@ -69,7 +70,10 @@ namespace EvvaTor
                 // old entries until readTALDENOData or clear() is called.
                 bswdb.clear();
             }
-            catch { }
+            catch (Exception e)
+            {
+                throw e;
+            }
         }
 
         /// <summary>

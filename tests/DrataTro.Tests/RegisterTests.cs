@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using EvvaTor;
 using Xunit;
@@ -32,6 +33,19 @@ namespace DrataTro.Tests
             Assert.Equal("Rheinland", anna.Bezirkname);
             Assert.Equal("20240101", anna.ChangeDateAsString);
             Assert.Equal("20000315", anna.GeburtstagAsDBString);
+        }
+
+        [Fact]
+        public void Beschaedigte_Registerdatei_wird_als_Fehler_gemeldet()
+        {
+            string db = Path.Combine(TestUmgebung.NeuerOrdner(), "Autoren.db");
+            File.WriteAllText(db, "keine SQLite-Datenbank, sondern Text");
+            using (new TestUmgebung.Meldungen())
+            {
+                // öffnen, wie das Hauptfenster eine vorhandene Registerdatei öffnet, und anlegen
+                Assert.ThrowsAny<Exception>(() => new TALDENOData(db, false));
+                Assert.ThrowsAny<Exception>(() => new TALDENOData(db, true));
+            }
         }
 
         [Fact]
