@@ -19,15 +19,20 @@ namespace DrataTro
         public static bool CopyPicture(FileInfo source, FileInfo dest, Boolean overwrite, int maxpix)
         {
             Stream stream = null;
+            Bitmap bmp = null;
             try
             {
+                // Without overwrite an existing destination is kept, for the scaled copy as for the
+                // plain one; WTBBildExistsException lets the caller ask, as with CopyFile.
+                if (!overwrite && File.Exists(dest.FullName))
+                    throw new WTBBildExistsException(dest.Name + " ist bereits vorhanden");
                 // FileShare.ReadWrite lets the source be opened even while another process holds
                 // it open for writing.
                 stream = new FileStream(source.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                Image image = Image.FromStream(stream);
                 // The image is copied into its own Bitmap so that it no longer depends on the
                 // source stream once that stream is closed below.
-                Bitmap bmp = new Bitmap(image);
+                using (Image image = Image.FromStream(stream))
+                    bmp = new Bitmap(image);
                 // The maxpix argument is replaced by the MAXPIX setting, so the value the caller
                 // passes has no effect.
                 maxpix = Properties.Settings.Default.MAXPIX;
@@ -36,7 +41,8 @@ namespace DrataTro
                 if (mustResize(bmp.Width, bmp.Height, maxpix))
                 {
                     Size newSize = getNewSize(bmp.Width, bmp.Height, maxpix, maxpix);
-                    bmp = getScaledBitmap(bmp, newSize);
+                    using (Bitmap alt = bmp)
+                        bmp = getScaledBitmap(alt, newSize);
                     ImageCodecInfo codec = getImageCodec(@"image/jpeg");
                     if (codec != null)
                     {
@@ -71,6 +77,7 @@ namespace DrataTro
             catch(Exception ex) { throw ex; }
             finally
             {
+                if (bmp != null) bmp.Dispose();
                 try
                 {
                     // If no stream was ever opened, the null reference that results here is caught
@@ -104,7 +111,10 @@ namespace DrataTro
         /// <param name="overwrite"></param>
         public static Size[] CopyWebPicture(string sourcename, string destname_g, string destname_k, Boolean overwrite, int maxpix_gb, int maxpix_gh, int maxpix_kb, int maxpix_kh, long quality)
         {
-
+            // Without overwrite existing destination files are kept, as in CopyPicture.
+            foreach (string dest in new string[] { destname_g, destname_k })
+                if (!overwrite && File.Exists(dest))
+                    throw new WTBBildExistsException(Path.GetFileName(dest) + " ist bereits vorhanden");
 
             Bitmap bmp = null;
 
@@ -136,25 +146,24 @@ namespace DrataTro
                 if (codec != null)
                 {
                     // The large version is at most maxpix_gb wide for landscape pictures and at
-                    // most maxpix_gh high for portrait or square ones.
-                    size[0] = getNewSize(bmp.Width, bmp.Height, maxpix_gb, maxpix_gh);
-                    bmp = getScaledBitmap(bmp, size[0]);
+                    // most maxpix_gh high for portrait or square ones; a smaller picture keeps its size.
+                    size[0] = getNewSize(bmp.Width, bmp.Height, Math.Min(maxpix_gb, bmp.Width), Math.Min(maxpix_gh, bmp.Height));
+                    using (Bitmap alt = bmp)
+                        bmp = getScaledBitmap(alt, size[0]);
                     EncoderParameters parms = new EncoderParameters(1);
                     // For JPEG, quality is expected to lie between 0 and 100.
                     parms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
-                    FileStream stream = new FileStream(destname_g, FileMode.Create);
-                    bmp.Save(stream, codec, parms);
-                    stream.Close();
+                    using (FileStream stream = new FileStream(destname_g, FileMode.Create))
+                        bmp.Save(stream, codec, parms);
                     // The small version is scaled from the already scaled large bitmap, not from
                     // the source file.
-                    size[1] = getNewSize(bmp.Width, bmp.Height, maxpix_kb, maxpix_kh);
-                    bmp = getScaledBitmap(bmp, size[1]);
+                    size[1] = getNewSize(bmp.Width, bmp.Height, Math.Min(maxpix_kb, bmp.Width), Math.Min(maxpix_kh, bmp.Height));
+                    using (Bitmap alt = bmp)
+                        bmp = getScaledBitmap(alt, size[1]);
                     parms = new EncoderParameters(1);
                     parms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
-                    stream = new FileStream(destname_k, FileMode.Create);
-                    bmp.Save(stream, codec, parms);
-                    stream.Close();
-                    stream.Dispose();
+                    using (FileStream stream = new FileStream(destname_k, FileMode.Create))
+                        bmp.Save(stream, codec, parms);
                     File.SetAttributes(destname_g, FileAttributes.Normal);
                     
                 }
@@ -162,11 +171,11 @@ namespace DrataTro
                 {
                     throw new Exception("Keinen passenden Codec gefunden");
                 }
-                bmp.Dispose();
                 return size; 
             }
             catch (IOException ex) { throw ex; }
             catch (Exception ex) { throw ex; }
+            finally { bmp.Dispose(); }
         }
 
 

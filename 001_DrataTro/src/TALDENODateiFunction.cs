@@ -145,6 +145,7 @@ namespace DrataTro
             finally
             {
                 if (inBuf != null) { inBuf.Close(); inBuf.Dispose(); }
+                else if (inStr != null) inStr.Close();
                 if (outBuf != null) { outBuf.Close(); outBuf.Dispose(); }
                 sourcefile = null;
                 destfile = null;
@@ -351,11 +352,12 @@ namespace DrataTro
                         fs.Dispose();
                     }
                     // Closing the zip stream writes the central directory; without it the archive
-                    // is unreadable. Errors while closing are swallowed.
+                    // is unreadable. An error while closing (e.g. a full disk) reaches the caller;
+                    // z is null only if the archive could not be created.
                     z.Close();
                     z.Dispose();
                 }
-                catch { }
+                catch (Exception e) { if (z != null) throw e; }
             }
         }
 
@@ -378,7 +380,8 @@ namespace DrataTro
                 z = new ZipInputStream(fs);
                 entry = z.GetNextEntry();
                 byte[] data = new byte[entry.Size];
-                z.Read(data, 0, (int)entry.Size);
+                // One Read may return less than asked for; ReadFully reads until the buffer is full.
+                ICSharpCode.SharpZipLib.Core.StreamUtils.ReadFully(z, data);
 
                 Encoding codierung = new StreamReader(z).CurrentEncoding;
 
@@ -438,13 +441,15 @@ namespace DrataTro
             }
             finally
             {
+                // An error while closing (e.g. a full disk) reaches the caller; z is null only if
+                // the archive could not be created.
                 try
                 {
                     z.Close();
                     z.Dispose();
                     GC.Collect();
                 }
-                catch { }
+                catch (Exception e) { if (z != null) throw e; }
             }
         }
 
@@ -467,9 +472,9 @@ namespace DrataTro
                     fs = fi.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     byte[] data = new byte[fs.Length];
                     fs.Read(data, 0, data.Length);
-                    // Example: parent "C:\a" and folder "C:\a\b\c" give "\b\c", and Substring(1)
-                    // yields the entry "b\c\name".
-                    ZipEntry entry = new ZipEntry(di.FullName.Replace(parentPath, "").Substring(1) + "\\" + fi.Name);
+                    // Example: parent "C:\a" and folder "C:\a\b\c" give the entry "b\c\name"; a parent
+                    // that already ends with the separator, such as "C:\", counts without it.
+                    ZipEntry entry = new ZipEntry(di.FullName.Substring(parentPath.TrimEnd(Path.DirectorySeparatorChar).Length + 1) + "\\" + fi.Name);
                     entry.Size = fs.Length;
                     fs.Close();
                     fs.Dispose();
@@ -501,6 +506,7 @@ namespace DrataTro
         public static void decompressZip(string inputName, string outputDir, MyUpdateHandler updatehandler)
         {
             ZipInputStream z = null;
+            FileStream fs = null;
             ZipConstants.DefaultCodePage = 850; //Zip 2.0 Unicode nicht Verwenden
             
             try
@@ -525,7 +531,7 @@ namespace DrataTro
 
                     if (entry.IsFile)
                     {
-                        FileStream fs = File.Create(getEntryPath(outputDir, Path.Combine(destinationDir, fileName)));
+                        fs = File.Create(getEntryPath(outputDir, Path.Combine(destinationDir, fileName)));
                         byte[] data = new byte[4096];
                         int size;
 
@@ -547,6 +553,7 @@ namespace DrataTro
             }
             catch (Exception ex)
             {
+                if (fs != null) fs.Close();
                 if (z!=null)
                 {
                     z.Close();

@@ -206,6 +206,49 @@ namespace DrataTro.Tests
         }
 
         /// <summary>
+        /// wie BildeingabeForm.uebernehmeImport: ohne Überschreiben bleibt eine vorhandene Datei
+        /// stehen und WTBBildExistsException fragt nach; große Bilder (über 1,25 * MAXPIX) werden
+        /// verkleinert, kleine kopiert
+        /// </summary>
+        [Fact]
+        public void Bild_kopieren_ohne_Ueberschreiben_laesst_vorhandene_Dateien_stehen()
+        {
+            WTBEinsendung einsendung = neueEinsendung("Thema");
+            int maxpix = DrataTro.Properties.Settings.Default.MAXPIX;
+            foreach (int breite in new[] { maxpix * 2, maxpix })
+            {
+                string quelle = jpeg(breite, breite * 3 / 4);
+                string ziel = bilddatei(eintragen(einsendung, "11", "Wald " + breite));
+
+                Assert.Throws<WTBBildExistsException>(() => TALDENOBildFunctions.CopyPicture(quelle, ziel, false, 6000));
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(ziel));
+
+                TALDENOBildFunctions.CopyPicture(quelle, ziel, true, 6000);
+                using (System.Drawing.Image bild = System.Drawing.Image.FromFile(ziel))
+                    Assert.Equal(System.Math.Min(breite, maxpix), bild.Width);
+            }
+
+            // CopyWebPicture: große und kleine Fassung
+            string gross = bilddatei(eintragen(einsendung, "12", "Web"));
+            string klein = Path.Combine(wtb.Pfad, "Bilder", "klein.jpg");
+            File.WriteAllBytes(klein, new byte[] { 1, 2, 3 });
+            Assert.Throws<WTBBildExistsException>(() => TALDENOBildFunctions.CopyWebPicture(jpeg(800, 600), gross, klein, false, 400, 400, 100, 100, 90));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(gross));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(klein));
+        }
+
+        /// <summary>
+        /// ein einfarbiges JPEG der Größe breite x hoehe in einem neuen Ordner
+        /// </summary>
+        private static string jpeg(int breite, int hoehe)
+        {
+            string datei = Path.Combine(TestUmgebung.NeuerOrdner(), "Quelle.jpg");
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(breite, hoehe))
+                bmp.Save(datei, System.Drawing.Imaging.ImageFormat.Jpeg);
+            return datei;
+        }
+
+        /// <summary>
         /// legt die Bilddatei des Eintrags im Bildpfad an, wie BildeingabeForm.loadBild
         /// </summary>
         private string bilddatei(WTBBild bild)

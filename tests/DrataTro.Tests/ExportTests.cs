@@ -162,5 +162,47 @@ namespace DrataTro.Tests
             Assert.False(File.Exists(exportfile));
             Assert.False(Directory.Exists(TempExport));
         }
+
+        /// <summary>
+        /// ein Ordner direkt unter der Wurzel: sein Elternpfad "/" endet schon mit dem Trenner
+        /// </summary>
+        [Fact]
+        public void Sicherung_eines_Ordners_direkt_unter_der_Wurzel_behaelt_die_Pfade()
+        {
+            string quelle = Path.Combine(Path.GetPathRoot(Path.GetTempPath()), "dratatro-test-" + System.Guid.NewGuid().ToString("N"));
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(quelle, "Bilder"));
+                File.WriteAllText(Path.Combine(quelle, "Test.wtb"), "<Wettbewerb/>");
+                File.WriteAllText(Path.Combine(quelle, "Bilder", "1.jpg"), "Bild");
+                string ordner = TestUmgebung.NeuerOrdner();
+                TALDENODateiFunction.compressFolder(quelle, Path.Combine(ordner, "Sicherung.wtz"));
+
+                string ziel = TestUmgebung.NeuerOrdner() + Path.DirectorySeparatorChar;
+                TALDENODateiFunction.decompressZip(Path.Combine(ordner, "Sicherung.wtz"), ziel, delegate (string msg) { });
+                string name = Path.GetFileName(quelle);
+                Assert.Equal("<Wettbewerb/>", File.ReadAllText(Path.Combine(ziel, name, "Test.wtb")));
+                Assert.Equal("Bild", File.ReadAllText(Path.Combine(ziel, name, "Bilder", "1.jpg")));
+            }
+            finally
+            {
+                Directory.Delete(quelle, true);
+            }
+        }
+
+        /// <summary>
+        /// /dev/full steht für eine volle Platte: die kleinen Archive liegen bis zum Schließen im
+        /// Puffer, erst das Schließen scheitert
+        /// </summary>
+        [Fact]
+        public void Packen_auf_volle_Platte_meldet_den_Fehler_beim_Schliessen()
+        {
+            string ordner = TestUmgebung.NeuerOrdner();
+            string datei = Path.Combine(ordner, "Test.wtb");
+            File.WriteAllText(datei, "<Wettbewerb/>");
+
+            Assert.Throws<IOException>(() => TALDENODateiFunction.compressFolder(ordner, "/dev/full"));
+            Assert.Throws<IOException>(() => TALDENODateiFunction.compressWTBFile(datei, "/dev/full"));
+        }
     }
 }
