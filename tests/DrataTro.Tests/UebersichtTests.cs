@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
@@ -321,6 +322,17 @@ namespace DrataTro.Tests
             return string.Join(" ", st.Select(kv => kv.Key + ":" + kv.Value.AnzahlErw + "/" + kv.Value.AnzahlJgd));
         }
 
+        /// <summary>die letzte Zeile der Statistik endet über dem unteren Rand (Margins.Bottom) der Seite</summary>
+        private static void StatistikUeberDemRand(PrintformEinsendungUebersicht druck, string fall)
+        {
+            PageSettings ps = DruckFeld<PrintDocument>(druck, "printDocument").DefaultPageSettings;
+            int zeile;
+            using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
+                zeile = (int)g.MeasureString("J", DruckFeld<Font[]>(druck, "font")[0]).Height;
+            int y = DruckFeld<int>(druck, "y");
+            Assert.True(y + zeile <= ps.PaperSize.Height - ps.Margins.Bottom, fall + ": letzte Zeile bei " + y);
+        }
+
         [Fact]
         public void Druck_mit_Statistik_zaehlt_Einsendungen_Autoren_und_Seiten()
         {
@@ -335,10 +347,11 @@ namespace DrataTro.Tests
             Assert.Equal(seiten, DruckFeld<int>(druck, "pagenumber"));
             druck.Dispose();
 
-            // Bezirk Sued: eine Seite
+            // Bezirk Sued: die Einsendungen füllen Seite 1, die Statistik rückt auf Seite 2
             Waehle("comboBezirk", "Suedbezirk");
             seiten = Drucken(out druck);
-            Assert.Equal(1, seiten);
+            Assert.Equal(2, seiten);
+            StatistikUeberDemRand(druck, "Bezirk Sued");
             Assert.Equal("11:1/0 12:2/0 21:0/1 22:0/0", DruckStatistik(druck));
             Assert.Equal(1L, DruckFeld<long>(druck, "autorJZ"));
             Assert.Equal(1L, DruckFeld<long>(druck, "autorEZ"));
@@ -355,6 +368,25 @@ namespace DrataTro.Tests
             Assert.Equal(1L, DruckFeld<long>(druck, "autorJZ"));
             Assert.Equal(1L, DruckFeld<long>(druck, "autorEZ"));
             druck.Dispose();
+            KeineMeldung();
+        }
+
+        [Fact]
+        public void Druck_Statistik_bleibt_ueber_dem_unteren_Rand()
+        {
+            // Dorn reicht Bild um Bild in 22 nach, bis die Statistik (vier Bildgruppen) auf eine
+            // neue Seite rückt: ihre letzte Zeile endet nie unter dem unteren Rand
+            PrintformEinsendungUebersicht druck;
+            int erste = 0;
+            for (int lfnr = 4; lfnr < 99; lfnr++)
+            {
+                TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 201, lfnr, "22", "Bild " + lfnr);
+                int seiten = Drucken(out druck);
+                if (erste == 0) erste = seiten;
+                StatistikUeberDemRand(druck, "Bild " + lfnr);
+                druck.Dispose();
+                if (seiten > erste) break;
+            }
             KeineMeldung();
         }
 

@@ -150,9 +150,10 @@ namespace DrataTro.forms
 
 
                 }
-                // The statistics block needs about one row per group plus its headings and totals.
-                // With 4 groups, the status row demands 9 free lines, or it moves to a new page.
-                double minabstand = (double)gruppenidliste.Count + 5.0;
+                // The statistics block takes 8.6 lines for its headings, totals and author counts
+                // plus 1.2 lines per group. With 4 groups, the status row demands 13.4 free lines,
+                // or it moves to a new page.
+                double minabstand = 1.2 * gruppenidliste.Count + 8.6;
                 printZeilen.Add(new PrintZeile(PrintZeile.linetyp.status, "", 0, 0.0, minabstand, 0));
                 brush = Brushes.Black;
                 pen = Pens.Black;
