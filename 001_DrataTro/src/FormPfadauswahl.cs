@@ -36,6 +36,7 @@ namespace DrataTro
             this.labelPfad.Text = infotext;
             this.textBox.Text = this.SelectedPfad;
             this.titeltext = titeltext;
+            this.Text = titeltext;
         }
 
         /// <summary>
@@ -202,6 +203,7 @@ namespace DrataTro
                 // on close.
                 this.SelectedPfad = this.textBox.Text;
 	        }
+            fb.Dispose();
         }
 
         private void FormPfadauswahl_FormClosed(object sender, FormClosedEventArgs e)

@@ -130,7 +130,7 @@ namespace DrataTro
                     // The logo is scaled to a height of 40 keeping its aspect ratio, e.g. 200x100
                     // becomes 80x40.
                     Size sz = new Size(logosize * TALDENOLogo.Width / TALDENOLogo.Height, logosize);
-                    g.DrawImage(TALDENOLogo, new RectangleF(marginBounds.Right - sz.Width, yPos, sz.Width, sz.Height));
+                    g.DrawImage(TALDENOLogo, new RectangleF(marginBounds.Right - hardX - sz.Width, yPos, sz.Width, sz.Height));
 
                     string titeltext = "Bildliste für " + wtb.Titel;
                     g.DrawString(titeltext, br, blackBrush, left, yPos);
@@ -224,6 +224,8 @@ namespace DrataTro
                         }
                     }
                 }
+                br.Dispose();
+                noBr.Dispose();
                 }
             catch (Exception exp)
             {

@@ -296,9 +296,11 @@ namespace DrataTro.data
 					// Loops until a folder that is not a drive root is chosen; Cancel in either
 					// dialog throws WTBCancelException.
 					FormPfadauswahl fpa =  new FormPfadauswahl(dd.stammdir + dd.wtbdir,txt,titeltext);
+					fpa.StartPosition = FormStartPosition.Manual;
 					fpa.Location = (System.Drawing.Point)Properties.Settings.Default.NewWindowPosition1;
 					if (fpa.ShowDialog() == DialogResult.Cancel)
 					{
+						fpa.Dispose();
 						throw new WTBCancelException();
 					}
 					if (fpa.SelectedPfad.Length > 0)
@@ -313,6 +315,7 @@ namespace DrataTro.data
 							{
 								di = null;
 								dd.stammdir = String.Empty;
+								fpa.Dispose();
 								throw new WTBCancelException();
 							}
 							else 
@@ -332,6 +335,7 @@ namespace DrataTro.data
 						}
 						
 					}
+					fpa.Dispose();
 				} // while (!isSelected)
 
 				// Ausgabe an den Aufrufer
@@ -379,6 +383,7 @@ namespace DrataTro.data
 				    dlg = new WTBFolderExists("Der Ordner " + destdir + " existiert bereits.\n" + txt);
 					// Solange nicht alle Daten gelöscht wurde, kann der Wettbewerb neu erstellt werden.
 					res  = dlg.ShowDialog();
+					dlg.Dispose();
 					// Yes means choose a new name and No means overwrite; any other result keeps
 					// mode neu.
 					switch (res)
@@ -462,13 +467,16 @@ namespace DrataTro.data
 				fd.SelectedPath       = initDir;
 				fd.Description        = description;
 				dr                    = fd.ShowDialog();
-				if (dr==DialogResult.OK)
+				using (fd)
 				{
-					return(this.loadWtbFromPath(fd.SelectedPath));
-				} 
-				else 
-				{
-					throw(new WTBCancelException("Abbruch durch Benutzer."));
+					if (dr==DialogResult.OK)
+					{
+						return(this.loadWtbFromPath(fd.SelectedPath));
+					} 
+					else 
+					{
+						throw(new WTBCancelException("Abbruch durch Benutzer."));
+					}
 				}
 
 			}

@@ -34,6 +34,7 @@ namespace DrataTro.forms
         private TALDENOGruppe akGruppe;
         private WriteToWTBErrolog ERR;
         private TALDENOProgrammEventHandler programmEventHandler;
+        private Font fontTitle;
         /// <summary>
         /// While true, every combo SelectedIndexChanged handler returns at once, so filling the
         /// combos in updateData does not trigger selection logic.
@@ -554,7 +555,9 @@ namespace DrataTro.forms
                 }
                 else
                 {
-                    filter = whereTaldeno;
+                    // No category and no location: a condition true for every row, so "where" and
+                    // the youth filter's AND still have their left side.
+                    filter = whereTaldeno.Length > 0 ? whereTaldeno : "(1=1)";
                 }
                 if(checkNurJugend.Checked)
                 {
@@ -648,7 +651,7 @@ namespace DrataTro.forms
             int anzahlErw = 0;
             int anzahlJugend = 0;
             
-            Font fontTitle = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            fontTitle = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             foreach (KeyValuePair<string,WTBGruppenStatistik> o in this.GruppenStatistik)
             {
                 WTBGruppenStatistik value = o.Value;
@@ -838,7 +841,10 @@ namespace DrataTro.forms
         private void clearForm()
         {
             this.Bilder = null;
+            for (int i = this.panelBottom.Controls.Count - 1; i >= 0; i--)
+                this.panelBottom.Controls[i].Dispose();
             this.panelBottom.Controls.Clear();
+            if (this.fontTitle != null) this.fontTitle.Dispose();
             this.labelHead.Text = "Einsendeliste zur " + this.wtb.Titel;
             this.GruppenStatistik.Clear();
         }
@@ -883,7 +889,7 @@ namespace DrataTro.forms
                 }
                 else
                 {
-                    filter = whereTaldeno;
+                    filter = whereTaldeno.Length > 0 ? whereTaldeno : "(1=1)";
                 }
                 if (checkNurJugend.Checked)
                 {

@@ -29,6 +29,7 @@ namespace DrataTro.forms
 		public WTBFolderExists(string text)
 		{
 			InitializeComponent();
+			StartPosition = FormStartPosition.Manual;
 			Location = Settings.Default.NewWindowPosition1;
 			labelInfo.Text = text;
 		}

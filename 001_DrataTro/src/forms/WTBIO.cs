@@ -166,7 +166,9 @@ namespace DrataTro.forms
 
 					WTBExportBar wtbex = new WTBExportBar(exportfile,taldeno,wtb,autids);
 					wtbex.ShowDialog();
+					wtbex.Dispose();
 				}
+				fd.Dispose();
 				// Runs whether or not the dialog was confirmed.
 				GC.Collect();
 			}

@@ -35,13 +35,13 @@ namespace DrataTro.forms.sub
 		#region Public Properties
 		public Color Bordercolor
 		{
-			set { mybordercolor = value; }
+			set { mybordercolor = value; Invalidate(); }
 			get { return mybordercolor; }
 		}
 
 		public int BorderWidth
 		{
-			set { borderwidth = value; }
+			set { borderwidth = value; Invalidate(); }
 			get { return borderwidth; }
 		}
 		#endregion
@@ -60,6 +60,7 @@ namespace DrataTro.forms.sub
 			g.DrawRectangle(p, borderwidth / 2, borderwidth / 2,
 			  this.Width - borderwidth,
 			  this.Height - borderwidth);
+			p.Dispose();
 		}//On Paint
 	}
 }

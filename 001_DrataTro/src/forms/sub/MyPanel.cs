@@ -50,13 +50,13 @@ namespace DrataTro.forms.sub
 		#region Public Properties
 		public Color Bordercolor
 		{
-			set{this.mybordercolor = value;}
+			set{this.mybordercolor = value; Invalidate();}
 			get{return mybordercolor;}
 		}
 		
 		public int BorderWidth
 		{
-			set{borderwidth = value;}
+			set{borderwidth = value; Invalidate();}
 			get{return borderwidth;}
 		}
 		#endregion
@@ -79,6 +79,7 @@ namespace DrataTro.forms.sub
 			g.DrawRectangle(p, borderwidth/2, borderwidth/2,
 			  this.Width - borderwidth,
 			  this.Height - borderwidth);
+			p.Dispose();
 		}//On Paint
 
 
