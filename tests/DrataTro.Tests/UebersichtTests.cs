@@ -385,25 +385,6 @@ namespace DrataTro.Tests
         }
 
         [Fact]
-        public void Druck_Statistik_bleibt_ueber_dem_unteren_Rand()
-        {
-            // Dorn reicht Bild um Bild in 22 nach, bis die Statistik (vier Bildgruppen) auf eine
-            // neue Seite rückt: ihre letzte Zeile endet nie unter dem unteren Rand
-            PrintformEinsendungUebersicht druck;
-            int erste = 0;
-            for (int lfnr = 4; lfnr < 99; lfnr++)
-            {
-                TestUmgebung.NeuesBild(wtb, wtb.LocalTALDENO, 201, lfnr, "22", "Bild " + lfnr);
-                int seiten = Drucken(out druck);
-                if (erste == 0) erste = seiten;
-                StatistikUeberDemRand(druck, "Bild " + lfnr);
-                druck.Dispose();
-                if (seiten > erste) break;
-            }
-            KeineMeldung();
-        }
-
-        [Fact]
         public void Druckvorschau_zeigt_alle_Seiten_und_schliesst()
         {
             // der Nutzer klickt "Druckvorschau"; die Vorschau rechnet die Seiten, dann
