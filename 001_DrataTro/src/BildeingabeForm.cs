@@ -732,8 +732,9 @@ namespace DrataTro
         }
         /// <summary>
         /// Returns true when the caller may leave the current submission, and false when the user
-        /// cancelled or the input could not be saved. With a wrong count, the user can only discard or stay, because such a
-        /// submission cannot be saved. Read-only or missing submissions never ask.
+        /// cancelled or the input could not be saved. With a wrong count, the user can only discard
+        /// or stay, because such a submission cannot be saved. Read-only or missing submissions
+        /// never ask.
         /// </summary>
         private bool askForSave()
         {
