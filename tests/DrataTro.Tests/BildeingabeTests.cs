@@ -22,13 +22,14 @@ namespace DrataTro.Tests
         private readonly TestUmgebung.Meldungen meldungen;
         private readonly Form fenster;
         private readonly BildeingabeForm form;
+        private readonly List<TALDENOProgrammEvent.Action> ereignisse = new List<TALDENOProgrammEvent.Action>();
 
         public BildeingabeTests()
         {
             wtb = TestUmgebung.NeuerWettbewerb();
             taldeno = TestUmgebung.Register.Standard().Importieren();
             meldungen = new TestUmgebung.Meldungen();
-            form = new BildeingabeForm(delegate (TALDENOProgrammEvent e) { }, wtb, taldeno);
+            form = new BildeingabeForm(delegate (TALDENOProgrammEvent e) { ereignisse.Add(e.MyAction); }, wtb, taldeno);
             form.Dock = DockStyle.Fill;
             fenster = new Form();
             fenster.Controls.Add(form);
@@ -96,6 +97,24 @@ namespace DrataTro.Tests
             Assert.Contains(meldungen.Texte, t => t.StartsWith("Sicherheitsabfrage"));
             Assert.Contains(meldungen.Texte, t => t.StartsWith("Eingabefehler"));
             Assert.Equal(0, wtb.getBilderByAutor(1000).Rows.Count);
+        }
+
+        [Fact]
+        public void Eingabe_beenden_fragt_einmal_nach_ungesicherten_Eingaben_und_meldet_es_dem_Hauptfenster()
+        {
+            WaehleAutor("DE", "Rheinland", "Fotoclub Köln", "Müller Anna");
+            WTBBild bild = Feld<WTBEinsendung>("akEinsendung").Bilder[0];
+            bild.BildGruppeID = "11";
+            bild.Titel = "Abendrot";
+            meldungen.Antwort = "No";
+            Feld<Button>("btnExit").PerformClick();
+            Application.DoEvents();
+
+            // "Nein" verwirft die Zeile; das Hauptfenster gleicht ab und zeigt den Wettbewerb
+            Assert.Single(meldungen.Texte, t => t.StartsWith("Sicherheitsabfrage"));
+            Assert.Equal(0, wtb.getBilderByAutor(1000).Rows.Count);
+            Assert.Equal(new[] { TALDENOProgrammEvent.Action.SyncAutoren, TALDENOProgrammEvent.Action.ShowWtb }, ereignisse.ToArray());
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]
