@@ -137,7 +137,7 @@ namespace DrataTro
                     yPos += br.GetHeight()*2;
 
                     g.DrawString("Land\t" + land.ID, noBr, blackBrush, left, yPos);
-                    g.DrawString(land.Landame, noBr, blackBrush, xbnr, yPos);
+                    g.DrawString(land.Landname, noBr, blackBrush, xbnr, yPos);
                     yPos += noBr.GetHeight() * lineSpace;
 
                     g.DrawString("Bezirk\t" + bezirk.Nummer.ToString().PadLeft(2, '0'), noBr, blackBrush, left, yPos);

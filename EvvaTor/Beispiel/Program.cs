@@ -73,7 +73,7 @@ namespace EvvaTorBeispiel
                 + taldeno.Gruppen.Count + " Gruppen, " + taldeno.Autoren.Count + " Autoren");
             foreach (TALDENOLand land in taldeno.getTaldenoLaender())
             {
-                Console.WriteLine(land.ID + " " + land.Landame);
+                Console.WriteLine(land.ID + " " + land.Landname);
                 foreach (TALDENOBezirk bez in taldeno.getBezirkeByLandID(land.ID))
                 {
                     Console.WriteLine("  Bezirk " + bez.NummerAsString + " " + bez.Name);

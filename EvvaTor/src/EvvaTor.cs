@@ -175,7 +175,7 @@ namespace EvvaTor
                 // The values are positional, so their order must match the column order of
                 // LAENDER. A second insert with an existing ID is not replaced.
                 sqlCmd = "insert into LAENDER values('" + sqlString(land.ID) + "',"
-                    + "'" + sqlString(land.Landame) + "'" + ","
+                    + "'" + sqlString(land.Landname) + "'" + ","
                     + "'" + sqlString(land.Anrede) + "'" + ","
                     + "'" + sqlString(land.Titel) + "'" + ","
                     + "'" + sqlString(land.Vorname) + "'" + ","
@@ -208,7 +208,7 @@ namespace EvvaTor
                 // The ID is used only in the where clause, so it cannot be changed through this
                 // method.
                 sqlCmd = "update LAENDER set"
-                    + " LND_NAME='" + sqlString(land.Landame) + "'" + ","
+                    + " LND_NAME='" + sqlString(land.Landname) + "'" + ","
                     + " LND_ANREDE='" + sqlString(land.Anrede) + "'" + ","
                     + " LND_TITEL='" + sqlString(land.Titel) + "'" + ","
                     + " LND_VNAME='" + sqlString(land.Vorname) + "'" + ","
@@ -684,23 +684,23 @@ namespace EvvaTor
             {
                 // The XML file must carry data in a form that DataTable.ReadXml can read into a
                 // single table.
-                DataTable dataset = new DataTable();
-                dataset.ReadXml(xmlfilename);
+                DataTable dt = new DataTable();
+                dt.ReadXml(xmlfilename);
                 // Table numbers 1 to 4 map to countries, districts, groups and authors. Any other
                 // number reads the file but imports nothing.
                 switch (tablenr)
                 {
                     case 1:
-                        importLaender(dataset);
+                        importLaender(dt);
                         break;
                     case 2:
-                        importBezirke(dataset);
+                        importBezirke(dt);
                         break;
                     case 3:
-                        importGruppen(dataset);
+                        importGruppen(dt);
                         break;
                     case 4:
-                        importAutoren(dataset);
+                        importAutoren(dt);
                         break;
                 }
             }
@@ -715,17 +715,15 @@ namespace EvvaTor
         /// <param name="dt"></param>
         private void importLaender(System.Data.DataTable dt)
         {
-            // Not read anywhere in this method.
-            Dictionary<string, string> dctStrukt = new Dictionary<string, string>();
             try
             {
-                string text;
+                string sql;
                 foreach (DataRow dr in dt.Rows)
                 {
                     // "insert or replace" overwrites an existing row with the same key, so
                     // importing the same file twice leaves one copy of each row. Columns are read
                     // by position 0 to 15, so the export must use the table's own column order.
-                    text = "insert or replace into LAENDER values "
+                    sql = "insert or replace into LAENDER values "
                         + "('" + sqlString(dr.ItemArray[0].ToString()) + "',"//ID
                         + "'" + sqlString(dr.ItemArray[1].ToString()) + "',"//NAME
                         + "'" + sqlString(dr.ItemArray[2].ToString()) + "',"//ANREDE
@@ -743,7 +741,7 @@ namespace EvvaTor
                         + "'" + sqlString(dr.ItemArray[14].ToString()) + "',"//MOBIL
                         + "'" + sqlString(dr.ItemArray[15].ToString()) + "'"//EMAIL
                         + ")";
-                    sqlite.executeCommand(text);
+                    sqlite.executeCommand(sql);
                     // The connection is closed after each row; executeCommand reopens it for the
                     // next row.
                     sqlite.close();
@@ -763,7 +761,7 @@ namespace EvvaTor
         {
             try
             {
-                string text;
+                string sql;
                 foreach (DataRow dr in dt.Rows)
                 {
                     // TryParse leaves 0 when the text is not a number, so a bad ID or number is
@@ -775,7 +773,7 @@ namespace EvvaTor
 
                     // Columns are read by position 0 to 17. Every value, including ID and number,
                     // is written as a quoted string.
-                    text = "insert or replace into BEZIRKE values "
+                    sql = "insert or replace into BEZIRKE values "
                         + "('" + newID.ToString() + "'," //ID
                         + "'" + sqlString(dr.ItemArray[1].ToString()) + "'," //LKIDN
                         + "'" + newNr.ToString() + "'," //NR
@@ -795,7 +793,7 @@ namespace EvvaTor
                         + "'" + sqlString(dr.ItemArray[16].ToString()) + "',"//MOBIL
                         + "'" + sqlString(dr.ItemArray[17].ToString()) + "'" //EMAIL
                         + ")";
-                    sqlite.executeCommand(text);
+                    sqlite.executeCommand(sql);
                     sqlite.close();
                 }
             }
@@ -812,7 +810,7 @@ namespace EvvaTor
         {
             try
             {
-                string text;
+                string sql;
                 foreach (DataRow dr in dt.Rows)
                 {
                     // A non-numeric ID, district ID or number becomes 0. Rows that all parse to ID
@@ -825,7 +823,7 @@ namespace EvvaTor
                     Int64.TryParse(dr.ItemArray[2].ToString(), out newNr);
 
                     // Positional: the XML columns 0 to 17 must follow the GRUPPEN column order.
-                    text = "insert or replace into GRUPPEN values "
+                    sql = "insert or replace into GRUPPEN values "
                     + "('" + newID.ToString() + "'," //ID
                     + "'" + newBezID.ToString() + "'," //BEZIRKID
                     + "'" + newNr.ToString() + "'," //NR
@@ -845,7 +843,7 @@ namespace EvvaTor
                     + "'" + sqlString(dr.ItemArray[16].ToString()) + "',"//MOBIL
                     + "'" + sqlString(dr.ItemArray[17].ToString()) + "'" //EMAIL
                     + ")";
-                    sqlite.executeCommand(text);
+                    sqlite.executeCommand(sql);
                     sqlite.close();
                 }
             }
@@ -862,7 +860,7 @@ namespace EvvaTor
         {
             try
             {
-                string text;
+                string sql;
                 foreach (DataRow dr in dt.Rows)
                 {
                     // A non-numeric ID, group ID or number becomes 0.
@@ -883,7 +881,7 @@ namespace EvvaTor
 
                     // Positional insert: the order must match all 20 columns of AUTOREN. The
                     // delete date is written as '0', while saveAutor and updateAutor write ''.
-                    text = "insert or replace into AUTOREN values "
+                    sql = "insert or replace into AUTOREN values "
                         + "('" + newID.ToString() + "'," //ID
                         + "'" + newGRPID.ToString() + "'," //GRUPPENID
                         + "'" + newNr.ToString() + "'," //NR
@@ -906,7 +904,7 @@ namespace EvvaTor
                         + "'0'" //DEL
                         + ")";
 
-                    sqlite.executeCommand(text);
+                    sqlite.executeCommand(sql);
                     sqlite.close();
                 }
             }
@@ -936,12 +934,12 @@ namespace EvvaTor
 
                 // An impossible date such as month 13 or 31 February throws here and falls through
                 // to the empty result below.
-                DateTime dd = new DateTime(jj, mm, tt);
+                DateTime datum = new DateTime(jj, mm, tt);
                 DateTime min = new DateTime(1900, 01, 01);
                 DateTime max = DateTime.Now;
                 // Both bounds are exclusive; the upper one is the current time at the moment of
                 // the call.
-                if (dd > min && dd < max)
+                if (datum > min && datum < max)
                 {
                     return xmldate;
                 }
@@ -1202,7 +1200,7 @@ namespace EvvaTor
                 return this.row["LND_ID"].ToString();
             }
         }
-        public string Landame
+        public string Landname
         {
             get
             {

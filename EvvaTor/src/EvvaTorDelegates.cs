@@ -17,7 +17,7 @@ namespace EvvaTor
                 // exist.
                 logfile = new System.IO.StreamWriter(EvvaTor.Properties.Settings.Default.ERRORLOG, true);
                 logfile.Write(DateTime.Now.ToString() + " Programm: " + System.Windows.Forms.Application.ProductName
-                    + " Version: " + System.Windows.Forms.Application.ProductVersion.ToString() + "\n");
+                    + " Version: " + System.Windows.Forms.Application.ProductVersion + "\n");
                 logfile.Write(ex.ToString() + "\n");
                 logfile.Write("\n--------------------\n");
                 logfile.Close();

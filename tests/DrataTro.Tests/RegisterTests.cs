@@ -19,7 +19,7 @@ namespace DrataTro.Tests
             TALDENOData taldeno = TestUmgebung.Register.Standard().Importieren();
 
             Assert.Equal(new[] { "AT", "DE" }, taldeno.getTaldenoLaender().Select(l => l.ID));
-            Assert.Equal("Deutschland", taldeno.getLandByID("DE").Landame);
+            Assert.Equal("Deutschland", taldeno.getLandByID("DE").Landname);
             Assert.Equal(new long[] { 10, 11 }, taldeno.getBezirkeByLandID("DE").Select(b => b.ID));
             Assert.Equal(new long[] { 100, 101 }, taldeno.getGruppenByBezirkID(10).Select(g => g.ID));
             Assert.Equal(new long[] { 1000, 1001, 1002, 1003 }, taldeno.getAutorenByLandID("DE").Select(a => a.ID));

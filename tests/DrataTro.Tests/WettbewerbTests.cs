@@ -129,7 +129,7 @@ namespace DrataTro.Tests
                          new[] { l.Vorname, l.Name1, l.Landcode, l.GeburtstagAsDBString, l.ChangeDateAsString });
             Assert.Equal(global.getGruppeByID(100).Name, lokal.getGruppeByID(100).Name);
             Assert.Equal(global.getBezirkByID(10).Name, lokal.getBezirkByID(10).Name);
-            Assert.Equal(global.getLandByID("DE").Landame, lokal.getLandByID("DE").Landame);
+            Assert.Equal(global.getLandByID("DE").Landname, lokal.getLandByID("DE").Landname);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace DrataTro.forms
                 }
                 else if (land != null)
                 {
-                    headerZeile += "Land " + land.Landame + " (" + land.ID + ")";
+                    headerZeile += "Land " + land.Landname + " (" + land.ID + ")";
                 }
 
                 this.gruppenidliste = Gruppenidliste;
@@ -275,7 +275,7 @@ namespace DrataTro.forms
                     y += lineheight * 2;
                     if (akLand != null)
                     {
-                        graph.DrawString(akLand.ID + " " + akLand.Landame, font[0], brush, x[0], y);
+                        graph.DrawString(akLand.ID + " " + akLand.Landname, font[0], brush, x[0], y);
                         y += lineheight;
                     }
                     if (akBezirk != null)
