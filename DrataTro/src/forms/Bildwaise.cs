@@ -35,12 +35,12 @@ namespace DrataTro.forms
                     {
                         // Integer arithmetic truncates, so a 4000x3000 picture gives toH =
                         // 120*3000/4000 = 90 and width 120.
-                        toH = (int)(120 * toH) / toW;
+                        toH = 120 * toH / toW;
                         toW = 120;
                     }
                     else
                     {
-                        toW = (int)(toW * 120) / toH;
+                        toW = toW * 120 / toH;
                         toH = 120;
                     }
                     thumb = myBitmap.GetThumbnailImage(toW, toH, callb, IntPtr.Zero);
