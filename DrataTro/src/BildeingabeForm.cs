@@ -38,7 +38,7 @@ namespace DrataTro
         string tempdirname;
         List<TALDENOAutor> ImportAutoren;
         Wettbewerb importwtb;
-        int importZ;
+        int importAnzahl;
         int importIndex;
         bool importing;
         #endregion import
@@ -105,7 +105,7 @@ namespace DrataTro
         {
             if (falscheAnzahlStruct.isFalsch)
             {
-                labelErrorMsg.Text = "Falsche Zusammenstellung: " + falscheAnzahlStruct.msg; ;
+                labelErrorMsg.Text = "Falsche Zusammenstellung: " + falscheAnzahlStruct.msg;
                 panelErrorMsg.Visible = true;
             }
             else
@@ -242,7 +242,7 @@ namespace DrataTro
 
                 if (akLand != null)
                 {
-                    string s = akLand.ID; ;
+                    string s = akLand.ID;
 
                     if (comboLand.Items.Contains(s))
                     {
@@ -457,12 +457,12 @@ namespace DrataTro
             {
                 return "";
             }
-            int i = wtb.EntriesByAutor(autor.ID);
+            int anzahl = wtb.EntriesByAutor(autor.ID);
             string s = "";
 
-            if (i > 0)
+            if (anzahl > 0)
             {
-                s = s + "  (" + i.ToString() + ")";
+                s = s + "  (" + anzahl.ToString() + ")";
             }
             return autor.Name1 + " " + autor.Vorname + s;
         }
@@ -567,9 +567,9 @@ namespace DrataTro
             }
             // Columns 5, 6 and 4 are repainted even after an error, so the grid shows the current
             // attachment state.
-            bildGrid.UpdateCellValue(5, index); ;
-            bildGrid.UpdateCellValue(6, index); ;
-            bildGrid.UpdateCellValue(4, index); ;
+            bildGrid.UpdateCellValue(5, index);
+            bildGrid.UpdateCellValue(6, index);
+            bildGrid.UpdateCellValue(4, index);
             this.Cursor = Cursors.Default;
         }
         /// <summary>
@@ -584,8 +584,7 @@ namespace DrataTro
             {
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Filter = "JPEG (*.JPEG, *.JPG)|*.jpg;*.jpeg";
-                string s = lastBildpfad;
-                ofd.InitialDirectory = s;
+                ofd.InitialDirectory = lastBildpfad;
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
                     string loadName = ofd.FileName;
@@ -1171,7 +1170,7 @@ namespace DrataTro
                     {
                         comboBezirkUpdating = true;
                         comboBezirk.SelectedItem = akBezirk.Name;
-                        comboBeznr.SelectedItem = akBezirk.Nummer.ToString().PadLeft(2, '0'); ;
+                        comboBeznr.SelectedItem = akBezirk.Nummer.ToString().PadLeft(2, '0');
                         return;
                     }
                 }
@@ -1354,27 +1353,27 @@ namespace DrataTro
         {
             try
             {
-                bool b = true;
+                bool weiter = true;
                 if (akEinsendung != null && akAutor != null && !akEinsendung.NurLesen)
                 {
                     try
                     {
-                        b = askForSave();
+                        weiter = askForSave();
                     }
                     catch (FalscheAnzahlException fae)
                     {
                         falscheEingabeMessageBox("Fehlerhafte Zusammenstellung", "Einsendung kann nicht gespeichert werden:\n" + fae.Message);
-                        b = false;
+                        weiter = false;
                     }
                     catch (FalscheBilddatenException)
                     {
-                        b = false;
+                        weiter = false;
                     }
                     catch (Exception e)
                     {
                         throw e;
                     }
-                    if (!b)
+                    if (!weiter)
                     {
                         comboAutorUpdating = true;
                         comboAutnr.SelectedItem = akAutor.Nummer.ToString().PadLeft(3, '0');
@@ -1445,7 +1444,7 @@ namespace DrataTro
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (importIndex >= importZ)
+                if (importIndex >= importAnzahl)
                 {
                     beendeImport();
                     this.Cursor = Cursors.Default;
@@ -1536,7 +1535,7 @@ namespace DrataTro
                     // entries of this contest, not of the import source.
                     bild.StartNr = -1;
                     bild.wtb = wtb;
-                    bild.isNew = true; ;
+                    bild.isNew = true;
                 }
                 panelGrid.Invalidate();
                 Einsendung.Bilder = importEinsendung.Bilder;
@@ -1556,7 +1555,7 @@ namespace DrataTro
         {
             try
             {
-                wtbImportPrepaire();
+                wtbImportPrepare();
             }
             catch (WTBWrongIDException)
             {
@@ -1584,7 +1583,7 @@ namespace DrataTro
         /// Unpacks the chosen .wtz archive into the temp folder and reads the "bswexport" subfolder
         /// created there. clearTempdir deletes this same folder when the import ends.
         /// </summary>
-        private void wtbImportPrepaire()
+        private void wtbImportPrepare()
         {
             try
             {
@@ -1647,9 +1646,9 @@ namespace DrataTro
                 if (dr == DialogResult.OK)
                 {
                     ImportAutoren = dia.SelectedAutoren;
-                    importZ = ImportAutoren.Count;
+                    importAnzahl = ImportAutoren.Count;
                     importIndex = 0;
-                    if (importIndex < importZ)
+                    if (importIndex < importAnzahl)
                     {
                         startImport();
                     }
@@ -1774,7 +1773,7 @@ namespace DrataTro
             comboAutnr.Enabled = false;
             btnImportCancel.Visible = true;
             labelImport.Text = "Importiere " + importIndex.ToString() + " von "
-                + importZ.ToString();
+                + importAnzahl.ToString();
 
             preReadImport();
             importiereEinsendung();
@@ -1789,7 +1788,7 @@ namespace DrataTro
             btnIgnore.Visible = false;
             // The label counts from 1 while importIndex counts from 0. For example, index 0 of 5
             // shows "Importiere 1 von 5".
-            labelImport.Text = "Importiere " + (importIndex +1).ToString()+ " von " + importZ.ToString();
+            labelImport.Text = "Importiere " + (importIndex +1).ToString()+ " von " + importAnzahl.ToString();
             labelImport.Update();
         }
         private void afterReadImport()
@@ -1815,7 +1814,7 @@ namespace DrataTro
             btnImportOk.Visible = false;
             btnIgnore.Visible = false;
             importIndex++;
-            if (importIndex >= importZ)
+            if (importIndex >= importAnzahl)
             {
                 MessageBox.Show("Import abgeschlossen");
                 beendeImport();
@@ -1860,7 +1859,7 @@ namespace DrataTro
         private void btnContImport_Click(object sender, EventArgs e)
         {
             labelImport.Text = "Importiere " + (importIndex +1).ToString() + " von "
-            + importZ.ToString();
+            + importAnzahl.ToString();
             importiereEinsendung();
         }
 

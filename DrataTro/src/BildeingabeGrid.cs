@@ -41,8 +41,7 @@ namespace DrataTro
         /// <param name="size"></param>
         public BildeingabeGrid(Wettbewerb wtb , Size size)
         {
-            editStyle = new DataGridViewCellStyle();
-            // editStyle now refers to the grid's own DefaultCellStyle object, so switching back to
+            // editStyle refers to the grid's own DefaultCellStyle object, so switching back to
             // editable rows restores the default look.
             editStyle = this.DefaultCellStyle;
             importStyle = new DataGridViewCellStyle();
@@ -111,7 +110,7 @@ namespace DrataTro
         /// <returns></returns>
         public List<long> getSelectedRows()
         {
-            List<long> bildnr = new List<long>();
+            List<long> lfNummern = new List<long>();
             foreach (DataGridViewRow sel in SelectedRows)
             {
                 // The index guard skips rows past the end of Bilder, such as the empty new-row
@@ -120,17 +119,17 @@ namespace DrataTro
                 {
                     // Row i is taken to show Bilder[i], so the grid must keep the list order for
                     // the row-to-picture mapping to hold.
-                    bildnr.Add(Einsendung.Bilder[sel.Index].LfNr);
+                    lfNummern.Add(Einsendung.Bilder[sel.Index].LfNr);
                 }
             }
-            return bildnr;
+            return lfNummern;
         }
 
         /// <summary>
         /// Parameter dient dazu die Bild in Steuerelement auszuwählen, die mit der Übergegeben Liste überstimmen.
         /// </summary>
-        /// <param name="inx"></param>
-        public void setSelectedRows(List<long> inx)
+        /// <param name="lfNummern"></param>
+        public void setSelectedRows(List<long> lfNummern)
         {
             try
             {
@@ -138,7 +137,7 @@ namespace DrataTro
                 // selected.
                 for (int i = 0; i < Einsendung.Bilder.Count; i++)
                 {
-                    foreach (long nr in inx)
+                    foreach (long nr in lfNummern)
                     {
                         // LfNr is compared as an int, so values beyond the int range cannot match.
                         int k = (int)nr;

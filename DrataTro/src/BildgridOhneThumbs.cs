@@ -56,7 +56,6 @@ namespace DrataTro
             // The row index is used directly as the index into Bilder, which assumes the rows are
             // still in list order.
             WTBBild bild = Bilder[e.RowIndex];
-            object[] bildDaten = new object[] { bild.AutorID, bild.Bildnummer };
         }
         /// <summary>
         /// Konfiguration des Steuerelements
@@ -123,14 +122,14 @@ namespace DrataTro
                 vornText.MinimumWidth = 90;
                 this.Columns.Add(vornText);
 
-                DataGridViewCheckBoxColumn AutorJungText = new DataGridViewCheckBoxColumn();
+                DataGridViewCheckBoxColumn jugendCheck = new DataGridViewCheckBoxColumn();
                 // The check box is read-only and only mirrors the author's youth flag.
-                AutorJungText.DataPropertyName = "isJugend";
-                AutorJungText.HeaderText = "Jgd.";
-                AutorJungText.ReadOnly = true;
-                AutorJungText.Width = 50;
-                AutorJungText.MinimumWidth = 40;
-                this.Columns.Add(AutorJungText);
+                jugendCheck.DataPropertyName = "isJugend";
+                jugendCheck.HeaderText = "Jgd.";
+                jugendCheck.ReadOnly = true;
+                jugendCheck.Width = 50;
+                jugendCheck.MinimumWidth = 40;
+                this.Columns.Add(jugendCheck);
             }
             catch(Exception ex)
             {

@@ -821,10 +821,10 @@ namespace DrataTro
                     return false;
                 if (this.KatID == "")
                     return false;
-                long katid = 0;
-                Int64.TryParse(this.KatID, out katid);
+                long katnr = 0;
+                Int64.TryParse(this.KatID, out katnr);
                 // Category 3 requires a file; other categories are valid without one.
-                if (katid == 3 && this.Datei == "")
+                if (katnr == 3 && this.Datei == "")
                     return false;
                 if (this.Bildnummer.Length < 16)
                     return false;

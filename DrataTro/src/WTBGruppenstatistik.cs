@@ -12,12 +12,12 @@ namespace DrataTro
     public class WTBGruppenStatistik
     {
         private WTBGruppe grp;
-        private int ze, zj;
+        private int anzahlErw, anzahlJgd;
         public WTBGruppenStatistik(WTBGruppe grp)
         {
             this.grp = grp;
-            this.ze = 0;
-            this.zj = 0;
+            this.anzahlErw = 0;
+            this.anzahlJgd = 0;
         }
         /// <summary>
         /// WettbewerbsGruppe
@@ -31,16 +31,16 @@ namespace DrataTro
         /// </summary>
         public int AnzahlErw
         {
-            get { return ze; }
-            set { ze = value; }
+            get { return anzahlErw; }
+            set { anzahlErw = value; }
         }
         /// <summary>
         /// Anzahl der Jugendbilder
         /// </summary>
         public int AnzahlJgd
         {
-            get { return zj; }
-            set { zj = value; }
+            get { return anzahlJgd; }
+            set { anzahlJgd = value; }
         }
     }
 }

@@ -851,9 +851,9 @@ namespace DrataTro
                                + ")"; //10
 
                 this.sqlite.executeCommand(cmd);
-                DataTable id = this.getBildByKennung(bild.Bildnummer);
+                DataTable dt = this.getBildByKennung(bild.Bildnummer);
                 long bildid = -1;
-                long.TryParse(id.Rows[0][0].ToString(), out bildid);
+                long.TryParse(dt.Rows[0][0].ToString(), out bildid);
                 bild.ID = bildid;
                 bild.isSaved = true;
             }

@@ -13,7 +13,7 @@ namespace DrataTro.forms
         public int Fontnr;
         public double Abstand;
         public double MinAbstand;
-        public int xinx;
+        public int Spalte;
 
         /// <summary>
         /// x selects the column index in the page's x array (0 to 3). Abstand and MinAbstand are in
@@ -26,7 +26,7 @@ namespace DrataTro.forms
             this.Fontnr = fontnr;
             this.Abstand = abstand;
             this.MinAbstand = minabstand;
-            this.xinx = x;
+            this.Spalte = x;
         }
 
         public enum linetyp { text, line, status, header1, header2 }

@@ -81,8 +81,8 @@ namespace DrataTro.forms
                 // row list.
                 foreach (string gruppeid in gruppenidliste)
                 {
-                    WTBGruppe gruppe1 = wtb.getGruppeByID(gruppeid);
-                    statistik.Add(gruppeid, new WTBGruppenStatistik(gruppe1));
+                    WTBGruppe wtbGruppe = wtb.getGruppeByID(gruppeid);
+                    statistik.Add(gruppeid, new WTBGruppenStatistik(wtbGruppe));
                     // In the pass loop, nurJugend makes pass 0 a youth pass and pass 1 is always
                     // youth, so with mitJugend the adult list prints before the youth list of the
                     // same category.
@@ -98,23 +98,23 @@ namespace DrataTro.forms
                         // readBilder reads isJugend and hasJugend from fields, so both must be set
                         // before this call. It returns null on a database error, and the Count
                         // below then throws into the outer catch.
-                        var bilder1 = readBilder(gruppeid);
+                        var bilder = readBilder(gruppeid);
 
-                        string text = gruppe1.WtbGruppennameLang;
+                        string text = wtbGruppe.WtbGruppennameLang;
                         if (isJugend)
                         {
                             text += " (Jugend)";
-                            statistik[gruppeid].AnzahlJgd = bilder1.Count;
+                            statistik[gruppeid].AnzahlJgd = bilder.Count;
 
                         }
                         else
-                            statistik[gruppeid].AnzahlErw = bilder1.Count;
+                            statistik[gruppeid].AnzahlErw = bilder.Count;
                         // A heading row takes 1.2 lines and needs at least one free line. The rule
                         // row after it needs 1.2 lines, so a heading is never left alone at a page
                         // bottom without its rule.
                         printZeilen.Add(new PrintZeile(PrintZeile.linetyp.text, text, 1, 1.2, 1.0, 0));
                         printZeilen.Add(new PrintZeile(PrintZeile.linetyp.line, "", 0, 0.2, 1.2, 0));
-                        foreach (WTBBild bild in bilder1)
+                        foreach (WTBBild bild in bilder)
                         {
                             // Number, title and author are placed in columns 0 to 2 with a spacing
                             // of 0, so they share one print row. Only the file status in column 3
@@ -139,9 +139,9 @@ namespace DrataTro.forms
 
                         }
                         printZeilen.Add(new PrintZeile(PrintZeile.linetyp.line, "", 0, 0.2, 1.2, 0));
-                        text = bilder1.Count.ToString() + " Einsendung";
+                        text = bilder.Count.ToString() + " Einsendung";
                         // German plural: 1 gives "Einsendung", while 0 or 2 give "Einsendungen".
-                        if (bilder1.Count != 1)
+                        if (bilder.Count != 1)
                             text += "en";
                         // A MinAbstand of 7 pushes the count line to the next page when fewer than
                         // seven lines are left, keeping it with some following content.
@@ -236,7 +236,6 @@ namespace DrataTro.forms
                     w ist eine flexible Werksvariable */
 
                 string w = "";
-                Rectangle pageBounds = e.PageBounds;
                 Rectangle marginBounds = e.MarginBounds;
                 pagebreak = false;
                 SizeF textSize;
@@ -315,7 +314,7 @@ namespace DrataTro.forms
                     PrintZeile zeile = printZeilen[rowindex];
                     if (zeile.Typ == PrintZeile.linetyp.text)
                     {
-                        graph.DrawString(zeile.Text, font[zeile.Fontnr], Brushes.Black, x[zeile.xinx], y);
+                        graph.DrawString(zeile.Text, font[zeile.Fontnr], Brushes.Black, x[zeile.Spalte], y);
                         statistikprint = false;
                     }
                     else if (zeile.Typ == PrintZeile.linetyp.line)

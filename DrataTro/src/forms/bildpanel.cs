@@ -170,16 +170,16 @@ namespace DrataTro.forms
         /// </summary>
         private void setSize()
         {
-            int hh = 30;
+            int hoehe = 30;
             
             if (bild.Datei.Length > 0)
             {
                 // Two extra pixels for the 1-pixel padding of bp5 on top and bottom. For example,
                 // a 60-pixel thumbnail gives a 62-pixel row. This needs picBox.Image to be set
                 // when Datei is non-empty.
-                hh = picBox.Image.Height + 2;           //Height + 2 Padding
+                hoehe = picBox.Image.Height + 2;           //Height + 2 Padding
             }
-            Size = new Size(Width, hh);
+            Size = new Size(Width, hoehe);
             Update();
         }
 
