@@ -31,7 +31,6 @@ namespace DrataTro
         {
             this.bilder = bilder;
             this.wtb = wtb;
-            this.bilder = bilder;
             this.autor = autor;
             // Sorts the caller's list in place, so the caller sees the new order too.
             bilder.Sort(new WTBBildnummerComparer()); //Bilder nach Bildnummer sortieren
@@ -103,8 +102,6 @@ namespace DrataTro
             {
                 Graphics g;
                 g = e.Graphics;
-                PageSettings ps = e.PageSettings;
-                Rectangle pageBounds = e.PageBounds;
                 Rectangle marginBounds = e.MarginBounds;
                 Brush blackBrush = Brushes.Black;
 

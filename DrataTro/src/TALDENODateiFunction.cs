@@ -383,8 +383,6 @@ namespace DrataTro
                 // One Read may return less than asked for; ReadFully reads until the buffer is full.
                 ICSharpCode.SharpZipLib.Core.StreamUtils.ReadFully(z, data);
 
-                Encoding codierung = new StreamReader(z).CurrentEncoding;
-
                 fs1 = new FileInfo(outputwtb).Create();
 
                 int i = 0;

@@ -38,7 +38,7 @@ namespace DrataTro
                 cmdstring = "CREATE TABLE WETTBEWERB (WTB_ID varchar (32),WTB_TITEL varchar(64),WTB_KTITEL varchar(32),WTB_EDATUM varchar (10),WTB_JDATUM1 varchar(10),WTB_JDATUM2 varchar(10),WTB_ADATUM varchar(10))";
                 sqlite.executeCommand(cmdstring);
 
-                cmdstring = "CREATE TABLE THEMEN (THEMA_ID varchar (1),THEMA_NAME vachar(64),THEMA_ANZAHL integer)";
+                cmdstring = "CREATE TABLE THEMEN (THEMA_ID varchar (1),THEMA_NAME varchar(64),THEMA_ANZAHL integer)";
                 sqlite.executeCommand(cmdstring);
                 cmdstring = "CREATE UNIQUE INDEX THEMA_ID on THEMEN(THEMA_ID) ";
                 sqlite.executeCommand(cmdstring);

@@ -29,7 +29,7 @@ public static class WTBDelegates
                 // The log is appended to. If it cannot be written, the details go into the message
                 // box instead, which is then always shown.
                 StreamWriter writer = new StreamWriter(DrataTro.Properties.Settings.Default.ERRORLOG, true);
-				writer.Write(DateTime.Now.ToString() + " " + "Programm: "+Application.ProductName + " Version: " + Application.ProductVersion.ToString() + "\n");
+				writer.Write(DateTime.Now.ToString() + " " + "Programm: "+Application.ProductName + " Version: " + Application.ProductVersion + "\n");
 				writer.Write(ex.ToString() + "\n\n");
 				writer.Write(ex.StackTrace);
 				writer.Write("\n\n--------------------\n");

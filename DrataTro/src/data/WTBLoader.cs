@@ -232,7 +232,7 @@ namespace DrataTro.data
 				FileInfo fi = new FileInfo(destwtbdir + "\\Bilder.db");
 				// Creates Bilder.db in the target folder before any of the other data are written
 				// there.
-				WTBCreateDatabase cd = new WTBCreateDatabase(destwtbdir,"Bilder.db");
+				new WTBCreateDatabase(destwtbdir,"Bilder.db");
 
 				wtb.Pfad = destwtbdir;
 
@@ -297,7 +297,7 @@ namespace DrataTro.data
 					// dialog throws WTBCancelException.
 					FormPfadauswahl fpa =  new FormPfadauswahl(dd.stammdir + dd.wtbdir,txt,titeltext);
 					fpa.StartPosition = FormStartPosition.Manual;
-					fpa.Location = (System.Drawing.Point)Properties.Settings.Default.NewWindowPosition1;
+					fpa.Location = Properties.Settings.Default.NewWindowPosition1;
 					if (fpa.ShowDialog() == DialogResult.Cancel)
 					{
 						fpa.Dispose();

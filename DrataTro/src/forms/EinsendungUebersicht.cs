@@ -731,7 +731,7 @@ namespace DrataTro.forms
                         lblJugend.Margin = new Padding(2);
                         lblJugend.Location = new Point(2, 2);
                         lblJugend.AutoSize = true;
-                        lblJugend.Text = "Jgd.: " + anzahlJugend.ToString().PadLeft(4); ;
+                        lblJugend.Text = "Jgd.: " + anzahlJugend.ToString().PadLeft(4);
 
                         panel.Controls.Add(lblJugend);
                     }
